@@ -1,0 +1,65 @@
+using System.Linq;
+using System.Windows;
+
+namespace Rendalor.ExactUncertainty
+{
+    /// <summary>
+    /// Interaction logic for DutResultsWindow.xaml
+    /// </summary>
+    public partial class DutResultsWindow : BaseWindow
+    {
+        public DutResultsWindow()
+        {
+            InitializeComponent();
+        }
+
+        public void ShowDutResults(Uncertainty currentUncertainty)
+        {
+            // The two header rows use tabs so their columns line up with the tab-separated data
+            // rows.
+            var str = "Freq\t\tRefl\tRefl\tTrans\tTrans";
+            this.dutResultsListBox.Items.Add(str);
+
+            str = "(GHz)\t\t(dB)\t(Deg)\t(dB)\t(Deg)";
+            this.dutResultsListBox.Items.Add(str);
+
+            var tempUnc = currentUncertainty;
+            for (var freqIndex = 0; freqIndex < tempUnc.NumFreqs; freqIndex++)
+            {
+                // Only the first value of each frequency block is shown, e.g. NumDutValues 3 and
+                // freqIndex 2 give i = 6.
+                var i = freqIndex * tempUnc.NumDutValues;
+
+                // Writes back into the magnitude collections, so running this again converts
+                // values that are already in dB.
+                tempUnc.DutReflMag[i] = SParams.ConvertLinearToDB(tempUnc.ReflMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutReflMag[i]);
+
+                tempUnc.DutTransMag[i] = SParams.ConvertLinearToDB(tempUnc.TransMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutTransMag[i]);
+
+                // Reads DutReflMag and DutTransMag after the two lines above overwrote them.
+                tempUnc.ReflMag[i] = SParams.ConvertLinearToDB(tempUnc.DutReflMag[i]);
+                tempUnc.TransMag[i] = SParams.ConvertLinearToDB(tempUnc.DutTransMag[i]);
+
+                // Divided by 1e9 to match the GHz header.
+                var freqValue = tempUnc.GetFrequencies().ElementAt(freqIndex) / 1e9;
+                str = HelperMethods.ConvertDoubleToString(freqValue, EnumsHelper.Precision.Six)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.DutReflMag[i], EnumsHelper.Precision.Three)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.ReflPhase[i], EnumsHelper.Precision.One)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.DutTransMag[i], EnumsHelper.Precision.Two)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.TransPhase[i], EnumsHelper.Precision.One);
+
+                this.dutResultsListBox.Items.Add(str);
+            }
+        }
+
+        private void OnClickAcceptButton(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+
+        private void OnClickHelpButton(object sender, RoutedEventArgs e)
+        {
+            HelperMethods.DisplayHelpSection(EnumsHelper.HelpSection.DialogsDUTConfig);
+        }
+    }
+}
