@@ -286,7 +286,7 @@ namespace Rendalor.MG362X1A
     }
 
     /// <summary>
-    /// Same texts and same order as LowFrequencySource and SourceForReference, but each is a
+    /// Same texts and same order as SourceForReference, but each is a
     /// distinct type.
     /// </summary>
     public enum HighFrequencySource
@@ -336,20 +336,6 @@ namespace Rendalor.MG362X1A
         /// </summary>
         [Command("INTernal")]
         Internal,
-    }
-
-    public enum LowFrequencySource
-    {
-        /// <summary>
-        ///  Sets the internal oscillator to be configured as an LFO. 
-        /// </summary>
-        [Command("INTernal")]
-        Internal,
-        /// <summary>
-        ///  Sets the external oscillator to be configured as an LFO. 
-        /// </summary>
-        [Command("EXTernal")]
-        External,
     }
 
     /// <summary>
@@ -452,91 +438,6 @@ namespace Rendalor.MG362X1A
     }
 
     /// <summary>
-    /// A PM1 reply also reads as Single.
-    /// </summary>
-    public enum PMMode
-    {
-        /// <summary>
-        ///  Enables the single PM mode. PM1 is selected to returnSingle, an accepted setting for the PM Mode property. 
-        /// </summary>
-        [Command("SINGle", AdditionalResponses="PM1")]
-        Single,
-        /// <summary>
-        ///  Enables the dual PM mode. Both PM1 and PM2 are enabled. 
-        /// </summary>
-        [Command("DUAL")]
-        Dual,
-    }
-
-    /// <summary>
-    /// Same layout as FrequencyMode: a CW reply reads as Fixed, SWEep1 as Sweep, and List n has the
-    /// underlying value n + 1.
-    /// </summary>
-    public enum PowerMode
-    {
-        /// <summary>
-        ///  Sets the power to a single fixed value, which can be set using the Level property. 
-        /// </summary>
-        [Command("FIXed", AdditionalResponses="CW")]
-        Fixed,
-        /// <summary>
-        ///  Sets the power to a sweep range over which the power is swept from the configured start power to the configured stop power, in response to a trigger when the trigger source is set to Software or any instrument trigger signal. 
-        /// </summary>
-        [Command("SWEep", AdditionalResponses="SWEep1")]
-        Sweep,
-        /// <summary>
-        ///  Sets the first list power. 
-        /// </summary>
-        [Command("LIST1")]
-        List1,
-        /// <summary>
-        ///  Sets the second list power. 
-        /// </summary>
-        [Command("LIST2")]
-        List2,
-        /// <summary>
-        ///  Sets the third list power. 
-        /// </summary>
-        [Command("LIST3")]
-        List3,
-        /// <summary>
-        ///  Sets the fourth list power. 
-        /// </summary>
-        [Command("LIST4")]
-        List4,
-        /// <summary>
-        ///  Sets the fifth list power. 
-        /// </summary>
-        [Command("LIST5")]
-        List5,
-        /// <summary>
-        ///  Sets the sixth list power. 
-        /// </summary>
-        [Command("LIST6")]
-        List6,
-        /// <summary>
-        ///  Sets the seventh list power. 
-        /// </summary>
-        [Command("LIST7")]
-        List7,
-        /// <summary>
-        ///  Sets the eighth list power. 
-        /// </summary>
-        [Command("LIST8")]
-        List8,
-        /// <summary>
-        ///  Sets the ninth list power. 
-        /// </summary>
-        [Command("LIST9")]
-        List9,
-        /// <summary>
-        ///  Sets the tenth list power. 
-        /// </summary>
-        [Command("LIST10")]
-        List10,
-    }
-
-    /// <summary>
     /// L0 to L9 match the values 0 to 9 and the text sent.
     /// </summary>
     public enum PowerPreset
@@ -591,33 +492,6 @@ namespace Rendalor.MG362X1A
         /// </summary>
         [Command("L9")]
         L9,
-    }
-
-    /// <summary>
-    /// Sent without the underscore, as L1L2, L3L4, L5DL and L6DL.
-    /// </summary>
-    public enum PowerSweepRange
-    {
-        /// <summary>
-        ///  Sweeps from L1 to L2. 
-        /// </summary>
-        [Command("L1L2")]
-        L1_L2,
-        /// <summary>
-        ///  Sweeps from L3 to L4. 
-        /// </summary>
-        [Command("L3L4")]
-        L3_L4,
-        /// <summary>
-        ///  Sweeps from L1 to L1+DL. 
-        /// </summary>
-        [Command("L5DL")]
-        L5_DeltaL,
-        /// <summary>
-        ///  Sweeps from L2 to L2+DL. 
-        /// </summary>
-        [Command("L6DL")]
-        L6_DeltaL,
     }
 
     /// <summary>

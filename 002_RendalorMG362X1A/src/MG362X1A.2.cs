@@ -776,7 +776,7 @@ namespace Rendalor.MG362X1A
                 {
                     CheckDisposed();
 
-                    ((IMG362X1ATrigger)this).Type = value ? TriggerType.Manual : TriggerType.Continuous;
+                    ((IMG362X1ATrigger)this).Type = value ? TriggerType.Manual : TriggerType.Auto;
                     PollInstrumentErrors();
                 }
             }

@@ -844,10 +844,10 @@ namespace Rendalor.MG362X1A
                     // All ten list variants of the frequency mode are reported as the single List
                     // mode, whatever the power mode, so the variant cannot be told apart through
                     // the standard interface.
-                    if (fm == FrequencyMode.List || fm == FrequencyMode.List10 || fm == FrequencyMode.List17 ||
-                        fm == FrequencyMode.List18 || fm == FrequencyMode.List19 || fm == FrequencyMode.List20 ||
-                        fm == FrequencyMode.List21 || fm == FrequencyMode.List24 || fm == FrequencyMode.List39 ||
-                        fm == FrequencyMode.List40)
+                    if (fm == FrequencyMode.List1 || fm == FrequencyMode.List2 || fm == FrequencyMode.List3 ||
+                        fm == FrequencyMode.List4 || fm == FrequencyMode.List5 || fm == FrequencyMode.List6 ||
+                        fm == FrequencyMode.List7 || fm == FrequencyMode.List8 || fm == FrequencyMode.List9 ||
+                        fm == FrequencyMode.List10)
                     {
                         Ivi.RFSigGen.SweepMode value = Ivi.RFSigGen.SweepMode.List;
                         this.PollInstrumentErrors();

@@ -102,9 +102,9 @@ namespace Rendalor.MG362X1A
                     
                     if (Session.InitOptions.SimulationEnabled)
                     {
-                        string statusValue = "";
+                        string simulatedStatusValue = "";
                         PollInstrumentErrors();
-                        return statusValue;
+                        return simulatedStatusValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":DIAG:CAL:REF:STAT?\n");
@@ -217,9 +217,9 @@ namespace Rendalor.MG362X1A
                     
                     if (Session.InitOptions.SimulationEnabled)
                     {
-                        string statusValue = "";
+                        string simulatedStatusValue = "";
                         PollInstrumentErrors();
-                        return statusValue;
+                        return simulatedStatusValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":DIAG:CAL:REF:LFR:STAT?\n");
@@ -255,9 +255,9 @@ namespace Rendalor.MG362X1A
                         // default, here Fixed.
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        FrequencyMode modeValue = cacheExists ? (FrequencyMode)value : (FrequencyMode)Enum.Parse(typeof(FrequencyMode), "Fixed");
+                        FrequencyMode simulatedModeValue = cacheExists ? (FrequencyMode)value : (FrequencyMode)Enum.Parse(typeof(FrequencyMode), "Fixed");
                         PollInstrumentErrors();
-                        return modeValue;
+                        return simulatedModeValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:MODE?\n");
@@ -310,9 +310,9 @@ namespace Rendalor.MG362X1A
                         bool cacheExists = GetCacheValue(out value);
                         // With no cached value yet, simulation reports a multiplier of 0, not a
                         // neutral 1.
-                        double multiplierValue = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedMultiplierValue = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return multiplierValue;
+                        return simulatedMultiplierValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:MULT?\n");
@@ -412,9 +412,9 @@ namespace Rendalor.MG362X1A
                         object value;
                         bool cacheExists = GetCacheValue(out value);
                         // With no cached value, the simulated CW frequency is 0 Hz.
-                        double frequencyValue = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedFrequencyValue = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return frequencyValue;
+                        return simulatedFrequencyValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ?\n");
@@ -462,9 +462,9 @@ namespace Rendalor.MG362X1A
                         object value;
                         bool cacheExists = GetCacheValue(out value);
                         // With no cached value, the simulated step is 0.
-                        double stepValue = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedStepValue = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return stepValue;
+                        return simulatedStepValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:STEP?\n");
@@ -514,9 +514,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        FrequencyPreset frequencyValue = cacheExists ? (FrequencyPreset)value : (FrequencyPreset)Enum.Parse(typeof(FrequencyPreset), "F0");
+                        FrequencyPreset simulatedFrequencyValue = cacheExists ? (FrequencyPreset)value : (FrequencyPreset)Enum.Parse(typeof(FrequencyPreset), "F0");
                         PollInstrumentErrors();
-                        return frequencyValue;
+                        return simulatedFrequencyValue;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:SEL?\n");
@@ -573,9 +573,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        double f0Value = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedF0Value = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return f0Value;
+                        return simulatedF0Value;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:F0?\n");
@@ -624,9 +624,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        double f1Value = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedF1Value = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return f1Value;
+                        return simulatedF1Value;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:F1?\n");
@@ -672,9 +672,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        double f2Value = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedF2Value = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return f2Value;
+                        return simulatedF2Value;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:F2?\n");
@@ -720,9 +720,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        double f3Value = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedF3Value = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return f3Value;
+                        return simulatedF3Value;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:F3?\n");
@@ -768,9 +768,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        double f4Value = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedF4Value = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return f4Value;
+                        return simulatedF4Value;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:F4?\n");
@@ -816,9 +816,9 @@ namespace Rendalor.MG362X1A
                     {
                         object value;
                         bool cacheExists = GetCacheValue(out value);
-                        double f5Value = cacheExists ? (double)value : Convert.ToDouble("0");
+                        double simulatedF5Value = cacheExists ? (double)value : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return f5Value;
+                        return simulatedF5Value;
                     }
 
                     IO.FormattedIO.PrintfAndFlush(":FREQ:F5?\n");

@@ -369,10 +369,10 @@ namespace Rendalor.MG362X1A
             {
 				using (AcquireLock())
 				{
-					// Turning single step off writes Continuous and replaces whatever trigger type
+					// Turning single step off writes Auto and replaces whatever trigger type
 					// was set before.
 					CheckDisposed();
-					((IMG362X1ATrigger)this).Type = value ? TriggerType.Manual : TriggerType.Continuous;
+					((IMG362X1ATrigger)this).Type = value ? TriggerType.Manual : TriggerType.Auto;
 					PollInstrumentErrors();
 				}
             }

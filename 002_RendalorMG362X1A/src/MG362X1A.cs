@@ -604,7 +604,7 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     
                     // Single-step mode is represented purely by the trigger type being Manual. A
-                    // false reading means any non-manual type, not necessarily Normal.
+                    // false reading means any non-manual type, not necessarily Auto.
                     bool enabled = ((Rendalor.MG362X1A.IMG362X1ATrigger)this).Type == TriggerType.Manual;
                     PollInstrumentErrors();
                     return enabled;
@@ -616,7 +616,7 @@ namespace Rendalor.MG362X1A
                 {
                     this.CheckDisposed();
                     
-                    ((Rendalor.MG362X1A.IMG362X1ATrigger)this).Type = value ? TriggerType.Manual : TriggerType.Normal;
+                    ((Rendalor.MG362X1A.IMG362X1ATrigger)this).Type = value ? TriggerType.Manual : TriggerType.Auto;
                     PollInstrumentErrors();
                 }
             }
