@@ -53,11 +53,12 @@ namespace Rendalor.ExactUncertainty
                 case EnumsHelper.CalibrationParams.CTT:
                     CalibrationResidualTabControl.SelectedItem = TransTrackTab;
                     break;
-                // CLM2 shares the Load Match panel, and only the header changes. The new header
-                // stays for as long as this window is open.
+                // CLM2 shares the Load Match panel. The new header and name stay for as long as
+                // this window is open, and the name makes the panel show and apply CLM2.
                 case EnumsHelper.CalibrationParams.CLM2:
                     CalibrationResidualTabControl.SelectedItem = LoadMatchTab;
                     LoadMatchTab.Header = "Auxiliary Load Match";
+                    LoadMatchTab.Name = "AuxiliaryLoadMatchTab";
                     break;
             }
         }
@@ -112,7 +113,7 @@ namespace Rendalor.ExactUncertainty
             var uncertaintyModel = MainWindow.GetModel();
             UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, EnumsHelper.ModelSettingsTabNames.CalibrationCrosstalk, this.crosstalkControl, true);
             UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, EnumsHelper.ModelSettingsTabNames.CalibrationDirectivity, this.directivityControl, true);
-            UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, EnumsHelper.ModelSettingsTabNames.CalibrationLoadMatch, this.loadMatchControl, true);
+            UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, Constants.ModelSettingsTabsDictionary[LoadMatchTab.Name], this.loadMatchControl, true);
             UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, EnumsHelper.ModelSettingsTabNames.CalibrationReflectionTracking, this.reflectionTrackingControl, true);
             UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, EnumsHelper.ModelSettingsTabNames.CalibrationSourceMatch, this.sourceMatchControl, true);
             UncertaintyModel.AddSettingsValuesToModel(uncertaintyModel, EnumsHelper.ModelSettingsTabNames.CalibrationTransmissionTracking, this.transmissionTrackingControl, true);

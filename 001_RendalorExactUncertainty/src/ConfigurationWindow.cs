@@ -1,4 +1,3 @@
-using Rendalor.ExactUncertainty.Windows;
 using System;
 using System.Linq;
 using System.Windows;

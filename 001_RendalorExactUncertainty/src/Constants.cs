@@ -245,6 +245,16 @@ namespace Rendalor.ExactUncertainty
         /// </summary>
         public const int MaxNumOfPoints = 25000;
 
+        /// <summary>
+        /// Defines WM_ENTERSIZEMOVE as 0x0231, the message a window gets when a move or resize starts.
+        /// </summary>
+        public const int WM_ENTERSIZEMOVE = 0x0231;
+
+        /// <summary>
+        /// Defines WM_EXITSIZEMOVE as 0x0232, the message a window gets when a move or resize ends.
+        /// </summary>
+        public const int WM_EXITSIZEMOVE = 0x0232;
+
         #region Plots
 
         // ReSharper disable MemberCanBePrivate.Global
@@ -464,6 +474,10 @@ namespace Rendalor.ExactUncertainty
                 { EnumsHelper.ExceptionMessages.EmptyDielectricName, "Dielectric name is empty." },
                 { EnumsHelper.ExceptionMessages.WrongFreqIndex, "Wrong frequency index given."},
                 { EnumsHelper.ExceptionMessages.WrongDutIndex, "Wrong DUT index given."},
+                { EnumsHelper.ExceptionMessages.AvgFactMin, "Averaging factor needs to be greater than 0."},
+                { EnumsHelper.ExceptionMessages.NrcAvgFactMin, "NRC averaging factor needs to be greater than 0."},
+                { EnumsHelper.ExceptionMessages.IfbwMin, "IFBW needs to be greater than 0."},
+                { EnumsHelper.ExceptionMessages.NrcIfbwMin, "NRC IFBW needs to be greater than 0."},
                 { EnumsHelper.ExceptionMessages.WrongParamType, "Wrong parameter type."},
                 { EnumsHelper.ExceptionMessages.WriteUncertaintyError, "Failed to write uncertainty data."},
                 { EnumsHelper.ExceptionMessages.SavePlotsError, "Nothing to save. First, compute the configuration or the model."},
@@ -548,6 +562,7 @@ namespace Rendalor.ExactUncertainty
                     { "ReceiverUncertaintyTab", EnumsHelper.ModelSettingsTabNames.TestSetReceiverUncertainty },
                     { "ReceiverNoiseTab", EnumsHelper.ModelSettingsTabNames.TestSetReceiverNoise },
                     { "LoadMatchTab", EnumsHelper.ModelSettingsTabNames.CalibrationLoadMatch },
+                    { "AuxiliaryLoadMatchTab", EnumsHelper.ModelSettingsTabNames.CalibrationAuxiliaryLoadMatch },
                     { "TransTrackTab", EnumsHelper.ModelSettingsTabNames.CalibrationTransmissionTracking },
                     { "CrosstalkTab", EnumsHelper.ModelSettingsTabNames.CalibrationCrosstalk },
                     { "DirectivityTab", EnumsHelper.ModelSettingsTabNames.CalibrationDirectivity },

@@ -1,4 +1,3 @@
-using Rendalor.ExactUncertainty.Windows;
 using System.Windows;
 namespace Rendalor.ExactUncertainty
 {

@@ -37,8 +37,8 @@ namespace Rendalor.ExactUncertainty
             // declares.
             switch (this.parentUncertainty.Type)
             {
-                case EnumsHelper.UncertaintyType.FwdReflection:
-                case EnumsHelper.UncertaintyType.RevReflection:
+                case EnumsHelper.UncertaintyType.Reflection:
+                case EnumsHelper.UncertaintyType.Transmission:
                     freqListBox.Visibility = Visibility.Visible;
                     freqLabel.Visibility = Visibility.Visible;
                     break;

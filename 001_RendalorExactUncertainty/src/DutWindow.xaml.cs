@@ -384,7 +384,7 @@ namespace Rendalor.ExactUncertainty
         private void OnClickHelpButton(object sender, RoutedEventArgs e)
         {
             // The help section depends on which window opened this dialog.
-            DisplayHelpSection(fromModelWindow ? EnumsHelper.HelpSection.EditDUT : EnumsHelper.HelpSection.EditDUT2);
+            DisplayHelpSection(fromModelWindow ? EnumsHelper.HelpSection.DialogsDUTModel : EnumsHelper.HelpSection.DialogsDUTConfig);
         }
     }
 }

@@ -235,7 +235,8 @@ namespace Rendalor.ExactUncertainty
             CableDriftMagnitude,
             CableDriftPhase,
             ConnectorReflection,
-            ConnectorTransmission
+            ConnectorTransmission,
+            CalibrationAuxiliaryLoadMatch
         }
 
         /// <summary>
@@ -245,13 +246,15 @@ namespace Rendalor.ExactUncertainty
         {
             /// <summary>
             /// NoType is 0, the default of an unset field, and has no entry in DUTTypesDictionary
-            /// or DUTStringToEnumDictionary. Those two map the other three members in both
+            /// or DUTStringToEnumDictionary. Those two map the next three members in both
             /// directions and must stay inverse to each other.
             /// </summary>
             NoType,
             ReflOnlyType,
             TransOnlyType,
-            UserDefinedType
+            UserDefinedType,
+            OneToOneMismatch,
+            LoadMismatch
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Rendalor.ExactUncertainty.Help;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -53,8 +53,10 @@ namespace Rendalor.ExactUncertainty
         {
             // Reads child nodes until the end tag named endTagName. ReadString leaves the reader
             // on each value's end tag, and the loop's Read moves past it, so those end tags never
-            // reach the switch. Settings and Values are appended to and never cleared, so filling
-            // the same object twice adds to it.
+            // reach the switch. Settings and Values are cleared first, so filling the same object
+            // again replaces its table.
+            ModelSettings.Settings.Clear();
+            ModelSettings.Values.Clear();
             while (reader.Read() && reader.Name.ToLower() != endTagName)
             {
                 switch (reader.Name.ToLower())
@@ -1065,7 +1067,7 @@ namespace Rendalor.ExactUncertainty
                                         textReader.Read();
                                         // Every calibration element fills the same
                                         // model.Calibration. Later ones overwrite its names and
-                                        // add to its tables.
+                                        // replace its tables.
                                         CreateCalibrationInfo(model.Calibration, textReader, true);
                                     }
                                 };

@@ -7,10 +7,9 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using Constants;
 using Microsoft.Win32;
 using System.IO;
-using static Constants.EnumsHelper;
+using static Rendalor.ExactUncertainty.EnumsHelper;
 
 namespace Rendalor.ExactUncertainty
 {
@@ -518,7 +517,7 @@ namespace Rendalor.ExactUncertainty
 
             if (PlotsCollection == null || PlotsCollection.Count == 0)
             {
-                MessageBox.Show(Constants.Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.SavePlotsError], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.SavePlotsError], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
@@ -540,7 +539,7 @@ namespace Rendalor.ExactUncertainty
 
             if (PlotsCollection == null || plotWindowCount == 0)
             {
-                MessageBox.Show(Constants.Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.NoOutput], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.NoOutput], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
@@ -568,7 +567,7 @@ namespace Rendalor.ExactUncertainty
                     // not advanced, so suffixes stay consecutive.
                     if (current.NumFreqs == 0)
                     {
-                        MessageBox.Show(Constants.Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.NoFreqs], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                        MessageBox.Show(Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.NoFreqs], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                     else
                     {

@@ -332,8 +332,8 @@ namespace Rendalor.ExactUncertainty
 
         private void RefreshFontSize(EnumsHelper.FontSize fontSize)
         {
-            // Default means no change requested. It leaves Settings.PlotFontSize as it was.
-            if (fontSize == EnumsHelper.FontSize.Default)
+            // None means no change requested. It leaves Settings.PlotFontSize as it was.
+            if (fontSize == EnumsHelper.FontSize.None)
             {
                 return;
             }
@@ -363,7 +363,7 @@ namespace Rendalor.ExactUncertainty
 
         public void RefreshViewStyle(EnumsHelper.ViewStyle viewStyle)
         {
-            if (viewStyle == EnumsHelper.ViewStyle.Default)
+            if (viewStyle == EnumsHelper.ViewStyle.None)
             {
                 return;
             }

@@ -112,6 +112,9 @@ namespace Rendalor.ExactUncertainty
                 case EnumsHelper.ModelSettingsTabNames.CalibrationLoadMatch:
                     HelperMethods.AddInfoToModelSettings(modelSettingsCommonPanel, model.Calibration!.Clm!);
                     break;
+                case EnumsHelper.ModelSettingsTabNames.CalibrationAuxiliaryLoadMatch:
+                    HelperMethods.AddInfoToModelSettings(modelSettingsCommonPanel, model.Calibration!.Clm2!);
+                    break;
                 case EnumsHelper.ModelSettingsTabNames.CalibrationTransmissionTracking:
                     HelperMethods.AddInfoToModelSettings(modelSettingsCommonPanel, model.Calibration!.Ctt!);
                     break;
@@ -245,6 +248,10 @@ namespace Rendalor.ExactUncertainty
                 case EnumsHelper.ModelSettingsTabNames.CalibrationLoadMatch:
                     InitializeCurrentValuesListbox(model.Calibration!.Clm!.Settings, model.Calibration!.Clm!.Values, EnumsHelper.UnitOfMeasurement.dB, ref modelSettingsCommonPanel, shouldDivideToOneGHz: true);
                     CheckInterpolationTypeOption(model.Calibration!.Clm!.InterpolationType, ref modelSettingsCommonPanel);
+                    break;
+                case EnumsHelper.ModelSettingsTabNames.CalibrationAuxiliaryLoadMatch:
+                    InitializeCurrentValuesListbox(model.Calibration!.Clm2!.Settings, model.Calibration!.Clm2!.Values, EnumsHelper.UnitOfMeasurement.dB, ref modelSettingsCommonPanel, shouldDivideToOneGHz: true);
+                    CheckInterpolationTypeOption(model.Calibration!.Clm2!.InterpolationType, ref modelSettingsCommonPanel);
                     break;
                 case EnumsHelper.ModelSettingsTabNames.CalibrationTransmissionTracking:
                     InitializeCurrentValuesListbox(model.Calibration!.Ctt!.Settings, model.Calibration!.Ctt!.Values, EnumsHelper.UnitOfMeasurement.dB, ref modelSettingsCommonPanel, shouldDivideToOneGHz: true);

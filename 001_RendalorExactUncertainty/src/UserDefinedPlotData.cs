@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using Constants;
-using static Constants.EnumsHelper;
+using static Rendalor.ExactUncertainty.EnumsHelper;
 namespace Rendalor.ExactUncertainty
 {
     /// <summary>

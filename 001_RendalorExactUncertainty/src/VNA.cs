@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Constants;
 
 namespace Rendalor.ExactUncertainty
 {
