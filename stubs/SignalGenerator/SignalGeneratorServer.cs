@@ -1,0 +1,234 @@
+// Stands in for the signal generator instrument: a plain SCPI server on a loopback TCP port that
+// answers the driver's exchanges as a fresh instrument would.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace SignalGenerator
+{
+    /// <summary>
+    /// A SCPI server on 127.0.0.1. Each line is one message, its commands separated by ';'. A set
+    /// (HEADER value) stores its value under its header, a query (HEADER?, arguments ignored)
+    /// answers the stored value. Headers match with or without the leading ':' and in any case.
+    /// All connections share one instrument state.
+    /// </summary>
+    public class SignalGeneratorServer
+    {
+        /// <summary>
+        /// What a fresh instrument answers, keyed by normalised header, for the queries the driver
+        /// makes without a prior set. *RST and :SYST:PRES return to it.
+        /// </summary>
+        private static readonly Dictionary<string, string> PowerOnState = new Dictionary<string, string>
+        {
+            { "*IDN", "Rendalor,MG36221A,123456,1.00" },
+            { "*OPC", "1" },
+            { "*TST", "0" },
+            { "*ESR", "0" },
+            { "*STB", "0" },
+            { "STAT:OPER", "0" },
+            { "STAT:OPER:COND", "0" },
+            { "STAT:QUES:COND", "0" },
+            { "STAT:QUES:EVEN", "0" },
+            { "TEST:SELF", "PASS" },
+            { "DIAG:CAL:REF:DATE", "UNKNOWN" },
+            { "DIAG:CAL:REF:STAT", "IDLE" },
+            { "DIAG:CAL:REF:LFR:DATE", "UNKNOWN" },
+            { "DIAG:CAL:REF:LFR:STAT", "IDLE" },
+            { "DIAG:MEM", "1024" },
+            { "DIAG:MOD:INFO", "RF,1" },
+            { "DIAG:SNUM", "123456" },
+            { "POW:PROT:TRIP", "0" },
+            { "SYST:LOG:ERR", "\"No error\"" },
+            { "SYST:MAC", "00:00:00:00:00:00" },
+            { "SYST:OPT:CONF", "NONE" },
+            { "SYST:TEMP", "35.0" },
+            { "SYST:TIME:SYNC:STAT", "NA" },
+            { "SYST:TIME:ZONE:CAT", "\"UTC\"" },
+            { "SYST:VERS", "1999.0" },
+            { "*OPT", "0" },
+            { "OUTP:IMP", "50" },
+            { "AM:ERR", "0" },
+            { "FM:ERR", "0" },
+            { "PM:ERR", "0" },
+            { "PULS:ERR", "0" },
+            { "AM:MEAS", "0" },
+            { "FM:MEAS", "0" },
+            { "PM:MEAS", "0" },
+            { "LIST:FREQ:POIN", "0" },
+            { "LIST:POW:POIN", "0" },
+            { "ROSC:SOUR", "INT" },
+            { "ROSC:HFO:SOUR", "INT" },
+            { "ROSC:LFO:SOUR", "INT" },
+            { "ROSC:MULT:SOUR", "INT" },
+            { "SWE1:DWEL:AUTO", "0" },
+            { "SWE2:DWEL:AUTO", "0" },
+            { "SWE1:TIME:AUTO", "0" },
+            { "SWE2:TIME:AUTO", "0" },
+            { "SYST:COMM:LAN:CONF", "DHCP" },
+            { "SYST:FIRM:VERS", "1.00" },
+            { "SYST:FIRM:UPD:CHEC", "\"\"" },
+            { "SYST:FIRM:UPD:REM:CAT", "\"\"" },
+            { "SYST:FIRM:UPD:USB:CAT", "\"\"" },
+            { "SYST:GPS:BAS", "NONE" },
+            { "SYST:GPS:FULL", "NONE" },
+            { "SYST:INST:APPL:ACT", "\"SG\"" },
+            { "SYST:INST:APPL:CAT", "\"SG\"" },
+            { "MMEM:CAT", "0,0" },
+            { "MMEM:CAT:SIZE", "0" },
+            { "MMEM:MSIS:CAT", "\"USB\"" },
+            { "FREQ", "1000000000" },
+            { "POW", "0" },
+            { "OUTP", "0" },
+        };
+
+        private readonly TcpListener _listener;
+        private readonly Dictionary<string, string> _state = new Dictionary<string, string>(PowerOnState);
+        private readonly Queue<string> _errors = new Queue<string>();
+
+        /// <summary>
+        /// Creates the server on 127.0.0.1 at the given port; 0 takes any free port.
+        /// </summary>
+        public SignalGeneratorServer(int port)
+        {
+            _listener = new TcpListener(IPAddress.Loopback, port);
+        }
+
+        /// <summary>
+        /// The port the server is bound to, once started.
+        /// </summary>
+        public int Port
+        {
+            get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
+        }
+
+        /// <summary>
+        /// Starts listening; connections are served on background threads.
+        /// </summary>
+        public void Start()
+        {
+            _listener.Start();
+            Thread thread = new Thread(Accept);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Stops listening. Connections already open are served until their client closes them.
+        /// </summary>
+        public void Stop()
+        {
+            _listener.Stop();
+        }
+
+        private void Accept()
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = _listener.AcceptTcpClient();
+                    Thread thread = new Thread(() => Serve(client));
+                    thread.IsBackground = true;
+                    thread.Start();
+                }
+            }
+            catch (SocketException)
+            {
+                // Stop closed the listener.
+            }
+        }
+
+        private void Serve(TcpClient client)
+        {
+            using (client)
+            {
+                try
+                {
+                    StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+                    StreamWriter writer = new StreamWriter(client.GetStream(), Encoding.ASCII);
+                    writer.NewLine = "\n";
+                    writer.AutoFlush = true;
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        string reply = Execute(line);
+                        if (reply != null)
+                        {
+                            writer.WriteLine(reply);
+                        }
+                    }
+                }
+                catch (IOException)
+                {
+                    // The client dropped the connection.
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the commands of one message and returns the answers of its queries joined by ';',
+        /// or null when it has none. An unknown query is not answered (as on the instrument, the
+        /// client's read then times out) and puts -113 in the error queue.
+        /// </summary>
+        private string Execute(string line)
+        {
+            List<string> replies = new List<string>();
+            lock (_state)
+            {
+                foreach (string command in line.Split(';'))
+                {
+                    string text = command.Trim();
+                    if (text.Length == 0)
+                    {
+                        continue;
+                    }
+                    int space = text.IndexOf(' ');
+                    string header = (space < 0 ? text : text.Substring(0, space)).TrimStart(':').ToUpperInvariant();
+                    string value = space < 0 ? "" : text.Substring(space + 1).Trim();
+                    string stored;
+                    if (header == "SYST:ERR?")
+                    {
+                        replies.Add(_errors.Count > 0 ? _errors.Dequeue() : "0,\"No error\"");
+                    }
+                    else if (header.EndsWith("?"))
+                    {
+                        if (_state.TryGetValue(header.TrimEnd('?'), out stored))
+                        {
+                            replies.Add(stored);
+                        }
+                        else
+                        {
+                            _errors.Enqueue("-113,\"Undefined header\"");
+                        }
+                    }
+                    else if (header == "*RST" || header == "SYST:PRES")
+                    {
+                        _state.Clear();
+                        foreach (KeyValuePair<string, string> pair in PowerOnState)
+                        {
+                            _state.Add(pair.Key, pair.Value);
+                        }
+                    }
+                    else if (value.Length > 0)
+                    {
+                        // A number with a unit ("1500000000 HZ") is kept as the bare number, which
+                        // is how the instrument answers it.
+                        string[] parts = value.Split(' ');
+                        double number;
+                        if (parts.Length == 2 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                        {
+                            value = parts[0];
+                        }
+                        _state[header] = value;
+                    }
+                }
+            }
+            return replies.Count > 0 ? string.Join(";", replies) : null;
+        }
+    }
+}
