@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace SignalGenerator
@@ -61,7 +62,7 @@ namespace SignalGenerator
             { "PM:MEAS", "0" },
             { "LIST:FREQ:POIN", "0" },
             { "LIST:POW:POIN", "0" },
-            { "ROSC:SOUR", "INT" },
+            { "ROSC:SOUR", "REF INT 10" },
             { "ROSC:HFO:SOUR", "INT" },
             { "ROSC:LFO:SOUR", "INT" },
             { "ROSC:MULT:SOUR", "INT" },
@@ -81,14 +82,19 @@ namespace SignalGenerator
             { "MMEM:CAT", "0,0" },
             { "MMEM:CAT:SIZE", "0" },
             { "MMEM:MSIS:CAT", "\"USB\"" },
+            { "MMEM:SCR", "#15image" },
             { "FREQ", "1000000000" },
+            { "FREQ:MODE", "CW" },
             { "POW", "0" },
+            { "POW:MODE", "FIX" },
             { "OUTP", "0" },
         };
 
         private readonly TcpListener _listener;
         private readonly Dictionary<string, string> _state = new Dictionary<string, string>(PowerOnState);
         private readonly Queue<string> _errors = new Queue<string>();
+        private readonly Dictionary<string, string> _files = new Dictionary<string, string>();
+        private readonly HashSet<string> _received = new HashSet<string>();
 
         /// <summary>
         /// Creates the server on 127.0.0.1 at the given port; 0 takes any free port.
@@ -125,6 +131,18 @@ namespace SignalGenerator
             _listener.Stop();
         }
 
+        /// <summary>
+        /// Whether a command with this header (without the leading ':', in upper case) has come in:
+        /// shows that a command which stores nothing, such as ABOR, reached the instrument.
+        /// </summary>
+        public bool Received(string header)
+        {
+            lock (_state)
+            {
+                return _received.Contains(header);
+            }
+        }
+
         private void Accept()
         {
             try
@@ -137,9 +155,9 @@ namespace SignalGenerator
                     thread.Start();
                 }
             }
-            catch (SocketException)
+            catch (Exception e) when (e is SocketException || e is InvalidOperationException)
             {
-                // Stop closed the listener.
+                // Stop closed the listener, while waiting or before the wait began.
             }
         }
 
@@ -149,12 +167,13 @@ namespace SignalGenerator
             {
                 try
                 {
-                    StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
-                    StreamWriter writer = new StreamWriter(client.GetStream(), Encoding.ASCII);
+                    // Latin-1 maps each byte to one character, so a block of any bytes crosses whole.
+                    StreamReader reader = new StreamReader(client.GetStream(), Encoding.Latin1);
+                    StreamWriter writer = new StreamWriter(client.GetStream(), Encoding.Latin1);
                     writer.NewLine = "\n";
                     writer.AutoFlush = true;
                     string line;
-                    while ((line = reader.ReadLine()) != null)
+                    while ((line = ReadMessage(reader)) != null)
                     {
                         string reply = Execute(line);
                         if (reply != null)
@@ -171,15 +190,55 @@ namespace SignalGenerator
         }
 
         /// <summary>
+        /// Reads one message through its '\n', or null when the client has closed. The block of
+        /// MMEM:DATA (#, one digit n, n digits of length, the data) is read whole, as its data may
+        /// hold line ends.
+        /// </summary>
+        private static string ReadMessage(StreamReader reader)
+        {
+            StringBuilder message = new StringBuilder();
+            int c;
+            while ((c = reader.Read()) != '\n')
+            {
+                if (c < 0)
+                {
+                    return null;
+                }
+                message.Append((char)c);
+                if (c == '#' && message.ToString().TrimStart(':').StartsWith("MMEM:DATA", StringComparison.OrdinalIgnoreCase))
+                {
+                    char[] length = new char[reader.Read() - '0'];
+                    reader.ReadBlock(length, 0, length.Length);
+                    char[] data = new char[int.Parse(new string(length), CultureInfo.InvariantCulture)];
+                    reader.ReadBlock(data, 0, data.Length);
+                    message.Append(length.Length).Append(length).Append(data);
+                }
+            }
+            return message.ToString();
+        }
+
+        /// <summary>
         /// Runs the commands of one message and returns the answers of its queries joined by ';',
         /// or null when it has none. An unknown query is not answered (as on the instrument, the
-        /// client's read then times out) and puts -113 in the error queue.
+        /// client's read then times out) and puts -113 in the error queue. MMEM:DATA "file",
+        /// "device",#block keeps the block under the file name; MMEM:READ? "file",... answers it.
         /// </summary>
         private string Execute(string line)
         {
             List<string> replies = new List<string>();
             lock (_state)
             {
+                Match file = Regex.Match(line, "^:?MMEM:(DATA|READ\\?) (\"[^\"]*\")[^#]*(#.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string block;
+                if (file.Success && file.Groups[3].Success)
+                {
+                    _files[file.Groups[2].Value] = file.Groups[3].Value;
+                    return null;
+                }
+                if (file.Success && _files.TryGetValue(file.Groups[2].Value, out block))
+                {
+                    return block;
+                }
                 foreach (string command in line.Split(';'))
                 {
                     string text = command.Trim();
@@ -191,6 +250,7 @@ namespace SignalGenerator
                     string header = (space < 0 ? text : text.Substring(0, space)).TrimStart(':').ToUpperInvariant();
                     string value = space < 0 ? "" : text.Substring(space + 1).Trim();
                     string stored;
+                    _received.Add(header);
                     if (header == "SYST:ERR?")
                     {
                         replies.Add(_errors.Count > 0 ? _errors.Dequeue() : "0,\"No error\"");
