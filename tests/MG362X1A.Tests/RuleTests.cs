@@ -8,8 +8,8 @@ using SigGen = Rendalor.MG362X1A.MG362X1A;
 namespace MG362X1A.Tests
 {
     /// <summary>
-    /// The rules the driver's members rest on: the id query, error polling, list names and use
-    /// after close.
+    /// The rules the driver's members rest on: the id query, list names and use after close. Error
+    /// polling is covered in InherentTests.
     /// </summary>
     public class RuleTests : IClassFixture<Instrument>
     {
@@ -33,21 +33,6 @@ namespace MG362X1A.Tests
                 {
                     Assert.Equal("MG99999A", driver.Identity.InstrumentModel);
                 }
-            }
-        }
-
-        [Fact]
-        public void PollingRaisesAnInstrumentError()
-        {
-            using (SigGen driver = _instrument.Open())
-            {
-                driver.System.IO.DirectIO.PrintfAndFlush(":NO:SUCH:HEADER?\n");
-                IIviRFSigGenRF rf = ((IIviRFSigGen)driver).RF;
-                InstrumentStatusException error = Assert.Throws<InstrumentStatusException>(() => rf.Level = -3);
-                Assert.Contains("-113", error.Message);
-                // Polling read the error out of the queue: the next call goes through.
-                rf.Level = -4;
-                Assert.Equal(-4, rf.Level);
             }
         }
 
