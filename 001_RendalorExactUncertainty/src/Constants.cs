@@ -470,7 +470,7 @@ namespace Rendalor.ExactUncertainty
                 { EnumsHelper.ExceptionMessages.WrongNumberOfCvgFact, "Number of coverage factors should be 12."},
                 { EnumsHelper.ExceptionMessages.InvalidFileExtension, "Invalid file extension." },
                 { EnumsHelper.ExceptionMessages.MinPortPower, "Port Power should be greater than minimum allowable power value."},
-                { EnumsHelper.ExceptionMessages.MaxPortPower, "Port power should be less than minimum allowable power value."},
+                { EnumsHelper.ExceptionMessages.MaxPortPower, "Port power should be less than maximum allowable power value."},
                 { EnumsHelper.ExceptionMessages.EmptyDielectricName, "Dielectric name is empty." },
                 { EnumsHelper.ExceptionMessages.WrongFreqIndex, "Wrong frequency index given."},
                 { EnumsHelper.ExceptionMessages.WrongDutIndex, "Wrong DUT index given."},
