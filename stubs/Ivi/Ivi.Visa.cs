@@ -314,14 +314,24 @@ namespace Ivi.Visa
         }
 
         /// <summary>
-        /// The next input byte, left unread; waits for input when none is buffered.
+        /// The next input byte, left unread; waits for input when none is buffered. A read that
+        /// fails leaves nothing of the reply before it, buffered or open.
         /// </summary>
         private int Peek()
         {
             if (_position == _count)
             {
                 _position = 0;
-                _count = _stream.Read(_buffer, 0, _buffer.Length);
+                _count = 0;
+                try
+                {
+                    _count = _stream.Read(_buffer, 0, _buffer.Length);
+                }
+                catch (IOException)
+                {
+                    _replyOpen = false;
+                    throw;
+                }
                 if (_count == 0)
                 {
                     throw new IOException("The instrument closed the connection.");

@@ -16,13 +16,15 @@ namespace SignalGenerator
     /// A SCPI server on 127.0.0.1. Each line is one message, its commands separated by ';'. A set
     /// (HEADER value) stores its value under its header, a query (HEADER?, arguments ignored)
     /// answers the stored value. Headers match with or without the leading ':' and in any case.
-    /// All connections share one instrument state.
+    /// The points of lists 1 to 10 are kept apart: LISTn:FREQ? and LISTn:POW? answer the point at
+    /// LISTn:IND, LIST:FREQ:POIN? and LIST:POW:POIN? the size of the list FREQ:MODE selects (list 1
+    /// when it selects none). All connections share one instrument state.
     /// </summary>
     public class SignalGeneratorServer
     {
         /// <summary>
-        /// What a fresh instrument answers, keyed by normalised header, for the queries the driver
-        /// makes without a prior set. *RST and :SYST:PRES return to it.
+        /// What a fresh instrument answers, keyed by normalised header, for each query the driver
+        /// makes, in the form the driver reads. *RST and :SYST:PRES return to it.
         /// </summary>
         private static readonly Dictionary<string, string> PowerOnState = new Dictionary<string, string>
         {
@@ -88,10 +90,152 @@ namespace SignalGenerator
             { "POW", "0" },
             { "POW:MODE", "FIX" },
             { "OUTP", "0" },
+            { "OUTP:BLAN", "1" },
+            { "*ESE", "0" },
+            { "*SRE", "0" },
+            { "STAT:OPER:ENAB", "0" },
+            { "STAT:OPER:NTR", "0" },
+            { "STAT:OPER:PTR", "0" },
+            { "STAT:QUES:ENAB", "0" },
+            { "STAT:QUES:NTR", "0" },
+            { "STAT:QUES:PTR", "0" },
+            { "FREQ:CENT", "0" },
+            { "FREQ:DELT", "0" },
+            { "FREQ:F0", "0" },
+            { "FREQ:F1", "0" },
+            { "FREQ:F2", "0" },
+            { "FREQ:F3", "0" },
+            { "FREQ:F4", "0" },
+            { "FREQ:F5", "0" },
+            { "FREQ:F6", "0" },
+            { "FREQ:F7", "0" },
+            { "FREQ:F8", "0" },
+            { "FREQ:F9", "0" },
+            { "FREQ:MULT", "0" },
+            { "FREQ:SEL", "F0" },
+            { "FREQ:SPAN", "0" },
+            { "FREQ:STAR", "0" },
+            { "FREQ:STEP", "0" },
+            { "FREQ:STOP", "0" },
+            { "SWE1:DIR", "UP" },
+            { "SWE1:DWEL", "0" },
+            { "SWE1:GEN", "ANALog" },
+            { "SWE1:POIN", "0" },
+            { "SWE1:TIME", "0" },
+            { "SWE1:TIME:LLIM", "0" },
+            { "SWE:SPAC", "LINear" },
+            { "SWE:STEP", "0" },
+            { "LIST:DWEL", "0" },
+            { "POW:ALC:SOUR", "INTernal" },
+            { "POW:ATT", "0" },
+            { "POW:ATT:AUTO", "1" },
+            { "POW:CENT", "0" },
+            { "POW:DAC", "0" },
+            { "POW:DISP:OFFS", "0" },
+            { "POW:DISP:OFFS:STAT", "1" },
+            { "POW:L0", "0" },
+            { "POW:L1", "0" },
+            { "POW:L2", "0" },
+            { "POW:L3", "0" },
+            { "POW:L4", "0" },
+            { "POW:L5", "0" },
+            { "POW:L6", "0" },
+            { "POW:L7", "0" },
+            { "POW:L8", "0" },
+            { "POW:L9", "0" },
+            { "POW:LIM", "0" },
+            { "POW:LIM:STAT", "1" },
+            { "POW:RANG", "HIGH" },
+            { "POW:SEL", "L0" },
+            { "POW:SPAN", "0" },
+            { "POW:STAR", "0" },
+            { "POW:STEP", "0" },
+            { "POW:STOP", "0" },
+            { "SWE2:DIR", "UP" },
+            { "SWE2:DWEL", "0" },
+            { "SWE2:POIN", "0" },
+            { "SWE2:STEP", "0" },
+            { "SWE2:TIME", "0" },
+            { "SWE2:TIME:LLIM", "0" },
+            { "AM:STAT", "0" },
+            { "AM:EXT:SENS:LIN", "0" },
+            { "AM:EXT:SENS:LOG", "0" },
+            { "AM:INT:DEPT:LIN", "0" },
+            { "AM:INT:DEPT:LOG", "0" },
+            { "AM:INT:FREQ", "0" },
+            { "AM:INT:WAV", "SINE" },
+            { "AM:MODE", "LINear" },
+            { "AM:SOUR", "INTernal" },
+            { "FM:STAT", "0" },
+            { "FM:EXT:SENS", "0" },
+            { "FM:FILT", "DC" },
+            { "FM:INT:DEV", "0" },
+            { "FM:INT:FREQ", "0" },
+            { "FM:INT:WAV", "SINE" },
+            { "FM:MODE", "LOCKed" },
+            { "FM:SOUR", "INTernal" },
+            { "PM:STAT", "0" },
+            { "PM:EXT:SENS", "0" },
+            { "PM:INT:DEV", "0" },
+            { "PM:INT:FREQ", "0" },
+            { "PM:INT:WAV", "SINE" },
+            { "PM:MODE", "MINimum" },
+            { "PM:SOUR", "INTernal" },
+            { "PULS:STAT", "0" },
+            { "PULS:DEL1", "0" },
+            { "PULS:DEL2", "0" },
+            { "PULS:DEL3", "0" },
+            { "PULS:DEL4", "0" },
+            { "PULS:WIDT1", "0" },
+            { "PULS:WIDT2", "0" },
+            { "PULS:WIDT3", "0" },
+            { "PULS:WIDT4", "0" },
+            { "PULS:FREQ", "0" },
+            { "PULS:PER", "0" },
+            { "PULS:POL", "NORMal" },
+            { "PULS:SOUR", "INTernal" },
+            { "PULS:TRIG:COUN", "1" },
+            { "PULS:TRIG:MODE", "FREerun" },
+            { "TRIG:SEQ3:SLOP", "POSitive" },
+            { "INIT:CONT", "1" },
+            { "TRIG:MODE", "SWEep" },
+            { "TRIG:SOUR", "BUS" },
+            { "TRIG:TYPE", "AUTO" },
+            { "MMEM:CDIR", "\"\"" },
+            { "MMEM:MSIS", "\"\"" },
+            { "SYST:COMM:GPIB:ADDR", "0" },
+            { "SYST:COMM:GPIB:TERM", "LFEed" },
+            { "SYST:COMM:LAN:DHCP", "1" },
+            { "SYST:COMM:LAN:DNS:CONF", "" },
+            { "SYST:COMM:LAN:DNS:SERV", "\"\"" },
+            { "SYST:COMM:LAN:HOST", "\"\"" },
+            { "SYST:COMM:LAN:STAT", "" },
+            { "SYST:FIRM:UPD:CHEC:STAT", "0" },
+            { "SYST:FIRM:UPD:REM:SOUR", "\"\"" },
+            { "SYST:GPS:STAT", "0" },
+            { "SYST:DATE", "1,1,1" },
+            { "SYST:TIME", "0,0,0" },
+            { "SYST:TIME:SYNC", "AUTO" },
+            { "SYST:TIME:ZONE", "\"UTC\"" },
+            { "SYST:UNIT:NAM", "\"\"" },
         };
+
+        /// <summary>
+        /// Lists 1 to 10 start with one point, at the power-on frequency and level, and index 0.
+        /// </summary>
+        static SignalGeneratorServer()
+        {
+            for (int list = 1; list <= 10; list++)
+            {
+                PowerOnState.Add("LIST" + list + ":IND", "0");
+                PowerOnState.Add("LIST" + list + ":STAR", "0");
+                PowerOnState.Add("LIST" + list + ":STOP", "0");
+            }
+        }
 
         private readonly TcpListener _listener;
         private readonly Dictionary<string, string> _state = new Dictionary<string, string>(PowerOnState);
+        private readonly Dictionary<string, List<string>> _lists = new Dictionary<string, List<string>>();
         private readonly Queue<string> _errors = new Queue<string>();
         private readonly Dictionary<string, string> _files = new Dictionary<string, string>();
         private readonly HashSet<string> _received = new HashSet<string>();
@@ -251,9 +395,28 @@ namespace SignalGenerator
                     string value = space < 0 ? "" : text.Substring(space + 1).Trim();
                     string stored;
                     _received.Add(header);
+                    Match list = Regex.Match(header, "^LIST(\\d*):(FREQ|POW)(:UPD|:POIN)?(\\??)$");
                     if (header == "SYST:ERR?")
                     {
                         replies.Add(_errors.Count > 0 ? _errors.Dequeue() : "0,\"No error\"");
+                    }
+                    else if (list.Success && list.Groups[3].Value == ":POIN")
+                    {
+                        Match mode = Regex.Match(_state["FREQ:MODE"], "^LIST(\\d+)$", RegexOptions.IgnoreCase);
+                        replies.Add(Points(mode.Success ? mode.Groups[1].Value : "1", list.Groups[2].Value).Count.ToString(CultureInfo.InvariantCulture));
+                    }
+                    else if (list.Success && list.Groups[1].Length > 0 && list.Groups[3].Length == 0 && list.Groups[4].Length > 0)
+                    {
+                        List<string> points = Points(list.Groups[1].Value, list.Groups[2].Value);
+                        int index = int.Parse(_state["LIST" + list.Groups[1].Value + ":IND"], CultureInfo.InvariantCulture);
+                        if (index < points.Count)
+                        {
+                            replies.Add(points[index]);
+                        }
+                        else
+                        {
+                            _errors.Enqueue("-222,\"Data out of range\"");
+                        }
                     }
                     else if (header.EndsWith("?"))
                     {
@@ -269,6 +432,7 @@ namespace SignalGenerator
                     else if (header == "*RST" || header == "SYST:PRES")
                     {
                         _state.Clear();
+                        _lists.Clear();
                         foreach (KeyValuePair<string, string> pair in PowerOnState)
                         {
                             _state.Add(pair.Key, pair.Value);
@@ -285,10 +449,60 @@ namespace SignalGenerator
                             value = parts[0];
                         }
                         _state[header] = value;
+                        if (list.Success && list.Groups[1].Length > 0)
+                        {
+                            Write(Points(list.Groups[1].Value, list.Groups[2].Value), list.Groups[3].Value == ":UPD", value.Split(','));
+                        }
                     }
                 }
             }
             return replies.Count > 0 ? string.Join(";", replies) : null;
+        }
+
+        /// <summary>
+        /// The frequencies (FREQ) or levels (POW) of list n, each point as the text it was written.
+        /// </summary>
+        private List<string> Points(string list, string kind)
+        {
+            List<string> points;
+            if (!_lists.TryGetValue(list + kind, out points))
+            {
+                points = new List<string> { PowerOnState[kind] };
+                _lists.Add(list + kind, points);
+            }
+            return points;
+        }
+
+        /// <summary>
+        /// LISTn:FREQ and LISTn:POW replace the list with the values; the UPD forms write the values
+        /// from the start index that comes first, lengthening the list as needed. A start past the
+        /// end of the list is out of range.
+        /// </summary>
+        private void Write(List<string> points, bool update, string[] values)
+        {
+            int first = update ? 1 : 0;
+            int start = update ? int.Parse(values[0], CultureInfo.InvariantCulture) : 0;
+            if (!update)
+            {
+                points.Clear();
+            }
+            if (start > points.Count)
+            {
+                _errors.Enqueue("-222,\"Data out of range\"");
+                return;
+            }
+            for (int i = first; i < values.Length; i++)
+            {
+                int at = start + i - first;
+                if (at < points.Count)
+                {
+                    points[at] = values[i].Trim();
+                }
+                else
+                {
+                    points.Add(values[i].Trim());
+                }
+            }
         }
     }
 }

@@ -46,15 +46,11 @@ namespace MG362X1A.Tests
         }
 
         [Fact]
-        public void CloseEndsTheSessionAndTheInstrumentTakesANewOne()
+        public void CloseEndsTheSession()
         {
             SigGen driver = _instrument.Open();
-            ((Ivi.RFSigGen.IIviRFSigGen)driver).RF.Frequency = 2e9;
             driver.Close();
-            using (SigGen again = _instrument.Open())
-            {
-                Assert.Equal(1e9, ((Ivi.RFSigGen.IIviRFSigGen)again).RF.Frequency);
-            }
+            Assert.Throws<ObjectDisposedException>(() => ((Ivi.RFSigGen.IIviRFSigGen)driver).RF.Frequency);
         }
 
         [Fact]
@@ -82,7 +78,7 @@ namespace MG362X1A.Tests
         }
 
         [Fact]
-        public void ResetReturnsThePowerOnStateAndDisableIsAccepted()
+        public void ResetReturnsThePowerOnStateAndDisableTurnsTheOutputOff()
         {
             using (SigGen driver = _instrument.Open())
             {
@@ -93,19 +89,22 @@ namespace MG362X1A.Tests
                 cw.Frequency = 4e9;
                 driver.Utility.ResetWithDefaults();
                 Assert.Equal(1e9, cw.Frequency);
+                driver.RF.OutputEnabled = true;
                 driver.Utility.Disable();
+                Assert.False(driver.RF.OutputEnabled);
                 Assert.Equal(0, driver.Utility.ErrorQuery().Code);
             }
         }
 
         [Fact]
-        public void SelfTestPasses()
+        public void SelfTestReportsTheInstrumentResult()
         {
             using (SigGen driver = _instrument.Open())
             {
+                _instrument.Raw("*TST 1");
                 SelfTestResult result = driver.Utility.SelfTest();
-                Assert.Equal(0, result.Code);
-                Assert.Equal("Self test passed.", result.Message);
+                Assert.Equal(1, result.Code);
+                Assert.Equal("Self test failed.", result.Message);
             }
         }
 

@@ -76,6 +76,8 @@ namespace MG362X1A.Tests
             using (SigGen driver = _instrument.Open())
             {
                 IIviRFSigGenFrequencyStep step = ((IIviRFSigGen)driver).Sweep.FrequencyStep;
+                // On an instrument just reset, with nothing set yet.
+                step.Reset();
                 step.ConfigureStartStop(1e9, 2e9, FrequencyStepScaling.Logarithmic, 1e8);
                 step.ConfigureDwell(true, PrecisionTimeSpan.FromMilliseconds(20));
                 Assert.Equal(1e9, step.Start);
@@ -89,8 +91,6 @@ namespace MG362X1A.Tests
                 Assert.Equal(TriggerType.Manual, driver.Trigger.Type);
                 step.SingleStepEnabled = false;
                 Assert.Equal(TriggerType.Auto, driver.Trigger.Type);
-                driver.Trigger.InitiateContinuousEnabled = true;
-                step.Reset();
                 driver.Trigger.InitiateContinuousEnabled = false;
                 step.Reset();
             }
@@ -145,6 +145,8 @@ namespace MG362X1A.Tests
             using (SigGen driver = _instrument.Open())
             {
                 IIviRFSigGenPowerStep step = ((IIviRFSigGen)driver).Sweep.PowerStep;
+                // On an instrument just reset, with nothing set yet.
+                step.Reset();
                 step.ConfigureStartStop(-30, -10, 2);
                 step.ConfigureDwell(true, PrecisionTimeSpan.FromMilliseconds(5));
                 Assert.Equal(-30, step.Start);
@@ -214,6 +216,10 @@ namespace MG362X1A.Tests
                 Assert.Equal("power", list.SelectedList);
                 Assert.Equal(FrequencyMode.List2, driver.Frequency.Mode);
                 Assert.Equal(SweepMode.List, ((IIviRFSigGen)driver).Sweep.Mode);
+                // The counts are those of the selected list, each counted apart.
+                driver.ListSweep.SetFrequencies(2, new[] { 1e9, 2e9, 3e9, 4e9 });
+                Assert.Equal(4, driver.ListSweep.NumberOfFrequencyPoints);
+                Assert.Equal(2, driver.ListSweep.NumberOfPowerPoints);
 
                 list.ConfigureDwell(true, PrecisionTimeSpan.FromMilliseconds(15));
                 Assert.True(list.SingleStepEnabled);

@@ -184,8 +184,8 @@ namespace MG362X1A.Tests
                 Assert.Equal("2e9\n", io.ReadString());
                 io.WriteBytes(Encoding.ASCII.GetBytes("POW?\n"));
                 Assert.Equal("0\n", Encoding.ASCII.GetString(io.ReadBytes()));
-                io.DirectIO.PrintfAndFlush("POW %0.15g\n", -5.5);
-                Assert.Equal("-5.5", _instrument.Raw("POW?"));
+                io.DirectIO.PrintfAndFlush("POW %0.15g;POW?\n", -5.5);
+                Assert.Equal("-5.5\n", io.DirectIO.ReadLine());
                 Assert.Same(io.DirectIO, io.Session.FormattedIO);
                 io.IOTimeout = PrecisionTimeSpan.FromMilliseconds(1500);
                 Assert.Equal(1500, io.IOTimeout.TotalMilliseconds);

@@ -222,10 +222,14 @@ namespace ZennoVex.Nimbus
         }
 
         /// <summary>
-        /// Nothing to do: the instrument has no generic quiescent state beyond its own settings.
+        /// Turns the RF output off, the instrument's quiescent state; in simulation sends nothing.
         /// </summary>
         internal void Disable()
         {
+            if (!Simulating)
+            {
+                _driver.IO.FormattedIO.PrintfAndFlush(":OUTP 0\n");
+            }
         }
 
         /// <summary>
