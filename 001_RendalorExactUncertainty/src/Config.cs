@@ -73,6 +73,7 @@ namespace Rendalor.ExactUncertainty
         public Cable Clone() => new Cable
         {
             Length = Length,
+            Temperature = Temperature,
             MagnitudeDrift = MagnitudeDrift.Clone(),
             PhaseDrift = PhaseDrift.Clone(),
             DielectricName = DielectricName
@@ -1332,7 +1333,7 @@ namespace Rendalor.ExactUncertainty
 
             for (var i = 0; i < uncertainty.NumFreqs; i++)
             {
-                dutValues.Clear();
+                dutValues = new List<double>();
                 var uncertaintyValues = new List<double>();
 
                 for (var j = 0; j < uncertainty.NumDutValues; j++)

@@ -25,8 +25,8 @@ namespace Rendalor.ExactUncertainty
         private static CalibrationWindow calibrationWin;
 
         /// <summary>
-        /// Static so ConnectorRepeatability can check it before copying. Only the checkbox's
-        /// Checked/Unchecked handler writes it.
+        /// Static so ConnectorRepeatability can check it before copying. The checkbox's
+        /// Checked/Unchecked handler writes it, and Init4PortModeCheckBox sets it for a new window.
         /// </summary>
         public static bool Is4PortModeActivated;
 
@@ -44,8 +44,10 @@ namespace Rendalor.ExactUncertainty
         private void Init4PortModeCheckBox()
         {
             // Setting IsChecked raises Checked or Unchecked only when the value changes. That
-            // handler copies the value into Is4PortModeActivated.
+            // handler copies the value into Is4PortModeActivated, so it is also copied here for a
+            // box that kept its state.
             Is4portModeCB.IsChecked = config.Dut.Is4PortEnabled;
+            Is4PortModeActivated = Is4portModeCB.IsChecked.Value;
             VNA vna = VNA.FindVNAInfo(config.VNAModel);
             // For an unknown model, the checkbox keeps the visibility it has in the XAML.
             if (vna == null)
@@ -63,8 +65,8 @@ namespace Rendalor.ExactUncertainty
             Is4portModeCB.Visibility = vna.Is4Port == true ? Visibility.Visible : Visibility.Hidden;
             if (Is4portModeCB.Visibility == Visibility.Hidden)
                 Is4portModeCB.IsChecked = false;
-            // The saved flag wins, so the box ends up checked even when it was just hidden.
-            if (config.Dut.Is4PortEnabled)
+            // The saved flag checks the box only while it is visible.
+            else if (config.Dut.Is4PortEnabled)
                 Is4portModeCB.IsChecked = true;
         }
 
@@ -83,7 +85,6 @@ namespace Rendalor.ExactUncertainty
                 VNA vna = VNA.FindVNAInfo(config.VNAModel);
                 if (vna == null)
                     return;
-                vnaWin.VnaTypeCombo.SelectedItem = vna.Name;
                 
                 // IF Bandwidth
                 ItemCollection comboItems = vnaWin.IFBWCombo.Items;
@@ -99,6 +100,9 @@ namespace Rendalor.ExactUncertainty
                             comboItems.Add(val);
                     }
                 }
+                // Selected once the names are in the combo. Its handler then fills the IFBW list
+                // and the port power from that VNA; the configured values below replace them.
+                vnaWin.VnaTypeCombo.SelectedItem = vna.Name;
                 // Sorts by numeric value, so "20" comes before "100" rather than after it as plain
                 // text would.
                 HelperMethods.NumericSortList(ref comboItems, EnumsHelper.NumericSortType.NumericOnly);
@@ -209,7 +213,7 @@ namespace Rendalor.ExactUncertainty
                 ComboBox calComboBox = calibrationWin.CalKitCombo;
                 foreach (Calibration calItem in MainWindow.CalibrationCollection)
                 {
-                    if (!calComboBox.Items.Contains(calItem))
+                    if (!calComboBox.Items.Contains(calItem.Name))
                         calComboBox.Items.Add(calItem.Name);
                     if (calItem.Name.Equals(config.CalName) == true)    // Select the calibration whose name matches the configured one
                         calComboBox.SelectedItem = calItem.Name;

@@ -137,10 +137,14 @@ namespace Rendalor.ExactUncertainty
             switch (exportType)
             {
                 case EnumsHelper.ExportFileType.Bitmap:
-                    // When no plot is drawn, nothing is written, but the window still closes.
+                    // When no plot is drawn, nothing is written, and the user is told so.
                     if (parentPlotWindow != null && parentPlotWindow.IsPlotDrawn)
                     {
                         MainWindow.SavePlot(parentPlotWindow.MainPlotView, fileFolder);
+                    }
+                    else
+                    {
+                        MessageBox.Show(Constants.ExceptionMessages[EnumsHelper.ExceptionMessages.SavePlotsError], "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                     break;
                 case EnumsHelper.ExportFileType.Text:

@@ -30,22 +30,18 @@ namespace Rendalor.ExactUncertainty
                 // freqIndex 2 give i = 6.
                 var i = freqIndex * tempUnc.NumDutValues;
 
-                // Writes back into the magnitude collections, so running this again converts
-                // values that are already in dB.
-                tempUnc.DutReflMag[i] = SParams.ConvertLinearToDB(tempUnc.ReflMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutReflMag[i]);
+                // The dB gaps are kept in locals, so the uncertainty's linear values stay as they
+                // are for later displays and exports.
+                var reflMagDb = SParams.ConvertLinearToDB(tempUnc.ReflMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutReflMag[i]);
 
-                tempUnc.DutTransMag[i] = SParams.ConvertLinearToDB(tempUnc.TransMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutTransMag[i]);
-
-                // Reads DutReflMag and DutTransMag after the two lines above overwrote them.
-                tempUnc.ReflMag[i] = SParams.ConvertLinearToDB(tempUnc.DutReflMag[i]);
-                tempUnc.TransMag[i] = SParams.ConvertLinearToDB(tempUnc.DutTransMag[i]);
+                var transMagDb = SParams.ConvertLinearToDB(tempUnc.TransMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutTransMag[i]);
 
                 // Divided by 1e9 to match the GHz header.
                 var freqValue = tempUnc.GetFrequencies().ElementAt(freqIndex) / 1e9;
                 str = HelperMethods.ConvertDoubleToString(freqValue, EnumsHelper.Precision.Six)
-                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.DutReflMag[i], EnumsHelper.Precision.Three)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(reflMagDb, EnumsHelper.Precision.Three)
                                   + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.ReflPhase[i], EnumsHelper.Precision.One)
-                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.DutTransMag[i], EnumsHelper.Precision.Two)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(transMagDb, EnumsHelper.Precision.Two)
                                   + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.TransPhase[i], EnumsHelper.Precision.One);
 
                 this.dutResultsListBox.Items.Add(str);

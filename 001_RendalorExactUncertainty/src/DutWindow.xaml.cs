@@ -186,8 +186,8 @@ namespace Rendalor.ExactUncertainty
                     MinTextBox.Text = dut.TransmissionValues.StartDb.ToString();
                     MaxTextBox.Text = dut.TransmissionValues.StopDb.ToString();
                     NumTextBox.Text = dut.TransmissionValues.NumValues.ToString();
-                    // This stores the checkbox state in dut at load time, not on Accept.
-                    dut.IsReciprocal = (bool)recCheckBox.IsChecked;
+                    // The box shows the stored flag; Accept writes it back.
+                    recCheckBox.IsChecked = dut.IsReciprocal;
                     DisableOrEnableCheckBox(ref this.recCheckBox, false);
                     break;
             }

@@ -374,7 +374,7 @@ namespace Rendalor.ExactUncertainty {
             if (value.Contains(",") && !value.Contains(".")) {
                 value = value.Replace(",", ".");
             }
-            if (!double.TryParse(value, out double convertedValue)) {
+            if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, new CultureInfo("en-US"), out double convertedValue)) {
                 // Text that does not parse yields 0 and raises no error.
                 return default;
             }

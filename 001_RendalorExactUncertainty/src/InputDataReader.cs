@@ -353,7 +353,7 @@ namespace Rendalor.ExactUncertainty
                         break;
                     case "magnitudedrift":
                         string mag = reader.ReadString();
-                        if (string.IsNullOrEmpty(dielInfo.Name))
+                        if (string.IsNullOrEmpty(mag))
                         {
                             ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.IncorrectInput);
                             return;
@@ -362,7 +362,7 @@ namespace Rendalor.ExactUncertainty
                         break;
                     case "phasedrift":
                         string phase = reader.ReadString();
-                        if (string.IsNullOrEmpty(dielInfo.Name))
+                        if (string.IsNullOrEmpty(phase))
                         {
                             ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.IncorrectInput);
                             return;
@@ -397,7 +397,7 @@ namespace Rendalor.ExactUncertainty
                         break;
                     case "length":
                         string cableLength = reader.ReadString();
-                        if (string.IsNullOrEmpty(dielectricName))
+                        if (string.IsNullOrEmpty(cableLength))
                         {
                             ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.IncorrectInput);
                             return;
@@ -406,7 +406,7 @@ namespace Rendalor.ExactUncertainty
                         break;
                     case "temperature":
                         string cableTemp = reader.ReadString();
-                        if (string.IsNullOrEmpty(dielectricName))
+                        if (string.IsNullOrEmpty(cableTemp))
                         {
                             ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.IncorrectInput);
                             return;
@@ -641,7 +641,7 @@ namespace Rendalor.ExactUncertainty
                 // Ends the whole application; nothing after this line runs.
                 Environment.Exit(0);
             }
-            XmlTextReader textReader = new XmlTextReader(uncertFileName);
+            using XmlTextReader textReader = new XmlTextReader(uncertFileName);
             // With no resolver, DTDs and external entities named in the file are not fetched.
             textReader.XmlResolver = null;
             try
@@ -750,7 +750,7 @@ namespace Rendalor.ExactUncertainty
                 ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.NoConfigFile);
                 Environment.Exit(0);
             }
-            XmlTextReader textReader = new XmlTextReader(configFileName);
+            using XmlTextReader textReader = new XmlTextReader(configFileName);
             textReader.XmlResolver = null;
             try
             {
@@ -955,7 +955,7 @@ namespace Rendalor.ExactUncertainty
                 ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.NoModelFile);
                 Environment.Exit(0);
             }
-            XmlTextReader textReader = new XmlTextReader(modelFileName);
+            using XmlTextReader textReader = new XmlTextReader(modelFileName);
             textReader.XmlResolver = null;
             try
             {

@@ -207,8 +207,7 @@ namespace Rendalor.ExactUncertainty
         }
 
         /// <summary>
-        /// A configuration cable. number comes first and dielectricname before length and
-        /// temperature, the order the reader needs.
+        /// A configuration cable. number comes first, as the reader needs.
         /// </summary>
         private static void WriteConfigurationCable(XmlWriter writer, string number, string dielectricName, float length, float temperature)
         {

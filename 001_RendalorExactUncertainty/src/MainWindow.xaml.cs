@@ -381,8 +381,8 @@ namespace Rendalor.ExactUncertainty
 
             SaveFileDialog fileDialog = new SaveFileDialog();
             fileDialog.Filter = HelperMethods.GetFilterFileDialog(fileType);
-            fileDialog.ShowDialog();
             fileDialog.InitialDirectory = "C:\\";
+            fileDialog.ShowDialog();
 
             int match = 0;
             // States are restored by position, so this assumes Application.Current.Windows lists
@@ -401,8 +401,8 @@ namespace Rendalor.ExactUncertainty
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             fileDialog.Filter = HelperMethods.GetFilterFileDialog(fileType);
-            fileDialog.ShowDialog();
             fileDialog.InitialDirectory = "C:\\";
+            fileDialog.ShowDialog();
 
             // Empty when cancelled. The recall handlers only read the file when the path contains
             // the expected extension.
@@ -448,7 +448,7 @@ namespace Rendalor.ExactUncertainty
             if (config.Dut.Is4PortEnabled)
             {
                 VNA info = VNA.FindVNAInfo(config.VNAModel);
-                ConfigurationWindowInstance.Change4PortModeCheckBox(info);
+                ConfigurationWindowInstance?.Change4PortModeCheckBox(info);
             }
         }
 
@@ -486,7 +486,7 @@ namespace Rendalor.ExactUncertainty
             if (model.Dut.Is4PortEnabled)
             {
                 VNA info = VNA.FindVNAInfo(config.VNAModel);
-                ConfigurationWindowInstance.Change4PortModeCheckBox(info);
+                ConfigurationWindowInstance?.Change4PortModeCheckBox(info);
             }
         }
 
@@ -506,7 +506,7 @@ namespace Rendalor.ExactUncertainty
             int height = (int) plotView.ActualHeight;
 
             PngExporter pngExporter = new PngExporter { Width = width, Height = height };
-            using (var File = System.IO.File.OpenWrite(filePath))
+            using (var File = System.IO.File.Create(filePath))
             {
                 pngExporter.Export(plotModel, File);
             }
@@ -551,17 +551,17 @@ namespace Rendalor.ExactUncertainty
             }
 
             int localCount = 1;
-            // Starts at 1 and compares each plot with the one before it. Consecutive plots sharing
-            // the same Uncertainty produce one file, and i <= 1 forces the first comparison to
-            // write.
-            for (int i = 1; i < plotWindowCount; i++)
+            // Compares each plot with the one before it. Consecutive plots sharing the same
+            // Uncertainty produce one file, and the first plot, with none before it, always
+            // writes.
+            for (int i = 0; i < plotWindowCount; i++)
             {
                 int prev = i - 1;
 
                 Uncertainty current = PlotsCollection[i].CurrentData.ParentUncertainty;
-                Uncertainty previous = PlotsCollection[prev].CurrentData.ParentUncertainty;
+                Uncertainty previous = i > 0 ? PlotsCollection[prev].CurrentData.ParentUncertainty : null;
 
-                if (!current.Equals(previous) || i <= 1)
+                if (!current.Equals(previous))
                 {
                     // An Uncertainty with no frequencies is reported and skipped. localCount is
                     // not advanced, so suffixes stay consecutive.

@@ -407,9 +407,10 @@ namespace Rendalor.ExactUncertainty
                     {
                         frequencies.Clear();
                         // Start and stop are scaled by 1e9. With start 1, stop 2 and 3 points, the
-                        // step is 0.5e9, giving 1e9, 1.5e9 and 2e9. With 0 points the list stays
-                        // empty and the numFreq check below rejects it.
-                        double stepSize = ((Math.Abs(this.Dut.UserStopFreq * 1e+9) - Math.Abs(this.Dut.UserStartFreq * 1e+9)) / (this.Dut.UserPoints - 1));
+                        // step is 0.5e9, giving 1e9, 1.5e9 and 2e9. A single point is the start,
+                        // as the divisor is kept at 1. With 0 points the list stays empty and the
+                        // numFreq check below rejects it.
+                        double stepSize = ((Math.Abs(this.Dut.UserStopFreq * 1e+9) - Math.Abs(this.Dut.UserStartFreq * 1e+9)) / Math.Max(this.Dut.UserPoints - 1, 1));
                         for (int i = 0; i < this.Dut.UserPoints; i++)
                         {
                             double freq = Math.Abs(this.Dut.UserStartFreq * 1e+9) + (stepSize * i);
@@ -546,6 +547,10 @@ namespace Rendalor.ExactUncertainty
                     // Must be read before sParamsB is reused for the first connector.
                     double dutReflMag = sParamsB.GetSParamsValue(EnumsHelper.SParams.S11);
                     double dutTransmMag = sParamsB.GetSParamsValue(EnumsHelper.SParams.S21);
+                    double dutS31 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S31);
+                    double dutS33 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S33);
+                    double dutS41 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S41);
+                    double dutS44 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S44);
 
                     //Eighth, put the Device under test into s2 before right side calibration.
                     sParamsA.CascadeSParams(sParamsB, sParamsA);
@@ -714,11 +719,6 @@ namespace Rendalor.ExactUncertainty
                                 E21_rss = dutTransmMag + Math.Sqrt(errSquare2 + Math.Pow(cxtVal, 2) + Math.Pow(N2, 2) + Math.Pow(S21_dut_mag * PdVar, 2));
                                 break;
                             case EnumsHelper.DUTType.UserDefinedType:
-                                double dutS31 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S31);
-                                double dutS33 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S33);
-                                double dutS41 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S41);
-                                double dutS44 = sParamsB.GetSParamsValue(EnumsHelper.SParams.S44);
-
                                 double term1 = (dutS31 * dutS31 * cltValLinear) / (1 - (dutS33 * cltValLinear));
                                 double term2 = (dutS41 * dutS41 * cltValLinear) / (1 - (dutS44 * cltValLinear));
 

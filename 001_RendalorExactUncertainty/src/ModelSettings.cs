@@ -67,7 +67,7 @@ namespace Rendalor.ExactUncertainty
             // test out of bounds
             if (setting > this.Settings.Last())
             {
-                errorMessages = EnumsHelper.ExceptionMessages.SettingLowerBound;
+                errorMessages = EnumsHelper.ExceptionMessages.SettingUpperBound;
                 return false;
             }
 

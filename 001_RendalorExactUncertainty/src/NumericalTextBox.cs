@@ -32,10 +32,8 @@ namespace Rendalor.ExactUncertainty
         {
             var numericMatches = Regex.Matches(e.Text, @"^[+-]?[0-9]*$").Count;
             var dotMatches = Regex.Matches(e.Text, @"\.").Count;
-            if (dotMatches > 0)
-            {
-                numOfDots++;
-            }
+            // Counted from the text as it stands, so a deleted dot no longer counts.
+            numOfDots = Regex.Matches(((TextBox)e.OriginalSource).Text, @"\.").Count + dotMatches;
             if (dotMatches == 0 && numericMatches == 0 || numOfDots > 1)
             {
                 e.Handled = true;
@@ -47,8 +45,7 @@ namespace Rendalor.ExactUncertainty
             {
                 e.Handled = true;
             }
-            // The dot count resets only when the box is empty as input arrives, so it covers
-            // everything typed since then.
+            // An empty box holds no dot.
             if (textLength == 0)
             {
                 numOfDots = 0;

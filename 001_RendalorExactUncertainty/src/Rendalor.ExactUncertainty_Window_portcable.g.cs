@@ -75,11 +75,11 @@ namespace Rendalor.ExactUncertainty {
             Dielectric dielec = IsFirstPortCable ? Dielectric.FindDielectricInfo(configuration.FirstDielectricName)
                     : Dielectric.FindDielectricInfo(configuration.SecondDielectricName);
             ComboBox dielecCombo = DielCombo;
-            dielecCombo.SelectedItem = dielec.Name;
             foreach (Dielectric dielectric in MainWindow.DielectricCollection)
             {
                 dielecCombo.Items.Add(dielectric.Name);
             }
+            dielecCombo.SelectedItem = dielec.Name;
             if (IsFirstPortCable)
             {
                 LengthTextBox.Text = configuration.FirstCableLength.ToString();
