@@ -1178,6 +1178,12 @@ namespace Rendalor.MG362X1A
                     throw new ArgumentException("List can have at most 4,000 points.");
                 }
 
+                // Each point has one frequency and one power level, so the lists must match.
+                if (frequency.Length != power.Length)
+                {
+                    throw new ArgumentException("Frequency and power lists must have the same length.");
+                }
+
                 // The slot is reserved first. Frequencies and then power levels are written from
                 // offset 0.
                 var pxiModuleIndex = AddListSweepName( name );

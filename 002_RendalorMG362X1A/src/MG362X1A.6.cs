@@ -338,9 +338,9 @@ namespace Rendalor.MG362X1A
                         return;
                     }
 
-                    // %0.15g sends up to 15 significant digits. For example, 1234567890.123456789
-                    // goes out as "1234567890.12346 HZ", and 2.4e10 goes out as "24000000000 HZ".
-                    IO.FormattedIO.PrintfAndFlush(":FREQ:MULT %0.15g HZ\n", value);
+                    // %0.15g sends up to 15 significant digits. The multiplier is a plain number
+                    // and goes out with no unit: for example, 2.5 goes out as "2.5".
+                    IO.FormattedIO.PrintfAndFlush(":FREQ:MULT %0.15g\n", value);
                     PollInstrumentErrors();
                 }
             }

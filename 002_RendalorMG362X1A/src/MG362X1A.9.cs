@@ -176,12 +176,13 @@ namespace Rendalor.MG362X1A
                     }
                     
                     // Date and time are two separate queries, each answered as three
-                    // comma-separated integers: year,month,day, then hours,minutes,seconds.
+                    // comma-separated integers: year,month,day, then hours,minutes,seconds. %*t
+                    // drops the rest of each reply up to the terminator.
                     IO.FormattedIO.PrintfAndFlush("SYST:DATE?\n");
-                    IO.FormattedIO.Scanf("%d,%d,%d", out year, out month, out day);
+                    IO.FormattedIO.Scanf("%d,%d,%d%*t", out year, out month, out day);
                     
                     IO.FormattedIO.PrintfAndFlush("SYST:TIME?\n");
-                    IO.FormattedIO.Scanf("%d,%d,%d", out hours, out minutes, out seconds);
+                    IO.FormattedIO.Scanf("%d,%d,%d%*t", out hours, out minutes, out seconds);
                     
                     // The DateTime constructor throws ArgumentOutOfRangeException for an
                     // out-of-range part, for example month 13 or hour 24, and PollInstrumentErrors

@@ -1146,8 +1146,9 @@ namespace Rendalor.MG362X1A
         }
 
         /// <summary>
-        /// Applies the source first, then the bandwidth, through the class-compliant setters. Each
-        /// value gets the same mapping and validation as when set on its own.
+        /// Applies the bandwidth first, then the source, through the class-compliant setters. Each
+        /// value gets the same mapping and validation as when set on its own, so the bandwidth
+        /// throws OperationNotSupported before the source is written.
         /// </summary>
         [DriverMethod]
         [NimbusCompilerModified]
@@ -1162,8 +1163,8 @@ namespace Rendalor.MG362X1A
 	            {
 		            throw new ArgumentNullException(nameof (source));
 	            }
-	            ((IIviRFSigGenAlc) this).Source = source;
 	            ((IIviRFSigGenAlc) this).Bandwidth = bandwidth;
+	            ((IIviRFSigGenAlc) this).Source = source;
 	            PollInstrumentErrors();
             }
         }

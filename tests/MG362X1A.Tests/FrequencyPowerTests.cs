@@ -133,5 +133,16 @@ namespace MG362X1A.Tests
                 Assert.Throws<ValueNotSupportedException>(() => ivi.Source = "Meter");
             }
         }
+
+        [Fact]
+        public void AlcConfigureThatFailsLeavesTheSource()
+        {
+            using (SigGen driver = _instrument.Open())
+            {
+                IIviRFSigGenAlc ivi = ((IIviRFSigGen)driver).Alc;
+                Assert.Throws<OperationNotSupportedException>(() => ivi.Configure("External", 1e3));
+                Assert.Equal("Internal", ivi.Source);
+            }
+        }
     }
 }
