@@ -7,7 +7,6 @@ namespace Rendalor.ExactUncertainty
 {
     public class NumericalTextBox : TextBox
     {
-        int numOfDots = 0;
         protected override void OnLostFocus(RoutedEventArgs e)
         {
             var source = (TextBox)e.OriginalSource;
@@ -33,7 +32,7 @@ namespace Rendalor.ExactUncertainty
             var numericMatches = Regex.Matches(e.Text, @"^[+-]?[0-9]*$").Count;
             var dotMatches = Regex.Matches(e.Text, @"\.").Count;
             // Counted from the text as it stands, so a deleted dot no longer counts.
-            numOfDots = Regex.Matches(((TextBox)e.OriginalSource).Text, @"\.").Count + dotMatches;
+            var numOfDots = Regex.Matches(((TextBox)e.OriginalSource).Text, @"\.").Count + dotMatches;
             if (dotMatches == 0 && numericMatches == 0 || numOfDots > 1)
             {
                 e.Handled = true;
@@ -44,11 +43,6 @@ namespace Rendalor.ExactUncertainty
             if (textLength >= 9)
             {
                 e.Handled = true;
-            }
-            // An empty box holds no dot.
-            if (textLength == 0)
-            {
-                numOfDots = 0;
             }
             base.OnPreviewTextInput(e);
         }
