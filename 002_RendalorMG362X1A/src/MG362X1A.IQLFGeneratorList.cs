@@ -1018,8 +1018,8 @@ namespace Rendalor.MG362X1A
                 
                 // The slot number also serves as the list index in the instrument writes. Both
                 // lists are written from offset 0.
-                var connectorIndex = AddListSweepName(name);
-                ((IMG362X1AListSweep)this).UpdateFrequencies(connectorIndex, 0, frequency);
+                var listIndex = AddListSweepName(name);
+                ((IMG362X1AListSweep)this).UpdateFrequencies(listIndex, 0, frequency);
 
                 // The instrument list carries a frequency and a power per point. The power list is
                 // filled with the present power level, one entry per frequency, so both lists have
@@ -1032,7 +1032,7 @@ namespace Rendalor.MG362X1A
                     powerLevels.Add(powerLevel);
                 }
 
-                ((IMG362X1AListSweep)this).UpdatePowerLevels(connectorIndex, 0, powerLevels.ToArray());
+                ((IMG362X1AListSweep)this).UpdatePowerLevels(listIndex, 0, powerLevels.ToArray());
                 
                 PollInstrumentErrors();
             }
@@ -1114,9 +1114,9 @@ namespace Rendalor.MG362X1A
                 }
                 
                 // The slot is reserved before the power levels are written at offset 0.
-                var connectorIndex = AddListSweepName(name);
+                var listIndex = AddListSweepName(name);
 
-                ((IMG362X1AListSweep)this).UpdatePowerLevels(connectorIndex, 0, power);
+                ((IMG362X1AListSweep)this).UpdatePowerLevels(listIndex, 0, power);
 
                 // This mirrors CreateFrequency. Every point gets the present CW frequency, so the
                 // frequency list has as many entries as the power list.
@@ -1127,7 +1127,7 @@ namespace Rendalor.MG362X1A
                     frequencies.Add(frequency);
                 }
 
-                ((IMG362X1AListSweep)this).UpdateFrequencies(connectorIndex, 0, frequencies.ToArray());
+                ((IMG362X1AListSweep)this).UpdateFrequencies(listIndex, 0, frequencies.ToArray());
 
                 PollInstrumentErrors();
             }
@@ -1186,10 +1186,10 @@ namespace Rendalor.MG362X1A
 
                 // The slot is reserved first. Frequencies and then power levels are written from
                 // offset 0.
-                var pxiModuleIndex = AddListSweepName( name );
+                var listIndex = AddListSweepName( name );
                 
-                ((IMG362X1AListSweep)this).UpdateFrequencies(pxiModuleIndex, 0, frequency);
-                ((IMG362X1AListSweep)this).UpdatePowerLevels(pxiModuleIndex, 0 , power );
+                ((IMG362X1AListSweep)this).UpdateFrequencies(listIndex, 0, frequency);
+                ((IMG362X1AListSweep)this).UpdatePowerLevels(listIndex, 0 , power );
 
                 PollInstrumentErrors();
             }
