@@ -31,7 +31,7 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     // A null value is rejected before the not-supported error, so null input
                     // always gives ArgumentNullException.
-                    if ((object)value == null) {throw new global::System.ArgumentNullException("value");}
+                    if (value == null) {throw new global::System.ArgumentNullException("value");}
                     
                     throw ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviRFSigGenDigitalModulationBase", "SelectedStandard");
                 }
@@ -94,8 +94,8 @@ namespace Rendalor.MG362X1A
                 this.CheckDisposed();
                 // The null checks come before the not-supported error. A null sequence or name
                 // reports ArgumentNullException even though the call could never succeed.
-                if ((object)sequence == null) {throw new global::System.ArgumentNullException("sequence");}
-                if ((object)name == null) {throw new global::System.ArgumentNullException("name");}
+                if (sequence == null) {throw new global::System.ArgumentNullException("sequence");}
+                if (name == null) {throw new global::System.ArgumentNullException("name");}
                             
                 throw ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviRFSigGenDigitalModulationBase", "CreateBitSequence");
             }
@@ -132,7 +132,7 @@ namespace Rendalor.MG362X1A
                 using (AcquireLock())
                 {
                     this.CheckDisposed();
-                    if ((object)value == null) {throw new global::System.ArgumentNullException("value");}
+                    if (value == null) {throw new global::System.ArgumentNullException("value");}
                     
                     throw ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviRFSigGenDigitalModulationBase", "SelectedBitSequence");
                 }
@@ -157,7 +157,7 @@ namespace Rendalor.MG362X1A
                 using (AcquireLock())
                 {
                     this.CheckDisposed();
-                    if ((object)value == null) {throw new global::System.ArgumentNullException("value");}
+                    if (value == null) {throw new global::System.ArgumentNullException("value");}
                     
                     throw ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviRFSigGenDigitalModulationBase", "ClockSource");
                 }
@@ -196,7 +196,7 @@ namespace Rendalor.MG362X1A
                 this.CheckDisposed();
                 // As in the other unsupported members, a null source is reported before
                 // OperationNotSupported.
-                if ((object)source == null) {throw new global::System.ArgumentNullException("source");}
+                if (source == null) {throw new global::System.ArgumentNullException("source");}
                             
                 throw ZennoVex.Nimbus.ErrorService.OperationNotSupported("IIviRFSigGenDigitalModulationBase", "ConfigureClockSource");
             }
@@ -248,7 +248,7 @@ namespace Rendalor.MG362X1A
                 {
                     this.CheckDisposed();
                     
-                    if ((object)value == null) {throw new global::System.ArgumentNullException("value");}
+                    if (value == null) {throw new global::System.ArgumentNullException("value");}
                                 
                     // Matching is case-insensitive, so "internal", "Internal" and "INTERNAL" are
                     // all accepted. The getter returns "Internal" or "External", and those values
@@ -432,7 +432,7 @@ namespace Rendalor.MG362X1A
             using (AcquireLock())
             {
                 this.CheckDisposed();
-                if ((object)source == null) {throw new global::System.ArgumentNullException("source");}
+                if (source == null) {throw new global::System.ArgumentNullException("source");}
                             
                 ((Ivi.RFSigGen.IIviRFSigGenFM)this).Source = source;
                 ((Ivi.RFSigGen.IIviRFSigGenFM)this).Deviation = deviation;
@@ -844,8 +844,7 @@ namespace Rendalor.MG362X1A
                 using (AcquireLock())
                 {
                     this.CheckDisposed();
-                    IIviRFSigGenIQImpairment output = this;
-                    return output;
+                    return this;
                 }
             }
         }

@@ -102,22 +102,20 @@ namespace Rendalor.MG362X1A
                         // Simulation attribute's Default. If one changes, the other must change
                         // too. The cast unboxes, so the cache must hold a boxed double, which the
                         // setter's UpdateCacheValue(value) supplies.
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         // PollInstrumentErrors is called on both paths, so simulated and real
                         // accesses end with the same step.
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
                         // The query is flushed before Scanf so the instrument has it before the
                         // read starts waiting for a reply.
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F6?\n");
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F6?\n");
                         // %*t throws away whatever remains of the reply up to the terminator.
                         // Without it, a trailing suffix could be taken as the start of the next
                         // query's answer.
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     // Returning inside the using releases the lock only after the value has been
@@ -141,12 +139,11 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
                         // %0.15g sends at most 15 significant digits and no unit. For example,
                         // 12345678901.2345 goes out as "12345678901.2345", and 0.1 goes out as
                         // "0.1" rather than its full binary expansion. Values with more
                         // significant digits are rounded before sending.
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F6 %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F6 %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -167,15 +164,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F7?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F7?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -195,8 +190,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F7 %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F7 %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -217,15 +211,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F8?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F8?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -245,8 +237,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F8 %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F8 %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -267,15 +258,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F9?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F9?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -295,8 +284,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:F9 %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:F9 %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -323,15 +311,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:CENT?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:CENT?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -351,10 +337,9 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
                         // Sweep frequencies carry an explicit HZ unit, unlike the F6 to F9
                         // presets. Pass the value in hertz: 2.5e9 goes out as "2500000000 HZ".
-                        io.FormattedIO.PrintfAndFlush(":FREQ:CENT %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:CENT %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -375,15 +360,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:DELT?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:DELT?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -403,8 +386,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:DELT %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:DELT %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -429,17 +411,15 @@ namespace Rendalor.MG362X1A
                         // The fallback is parsed from "Up", which matches the attribute Default.
                         // It must stay a SweepDirection member name, or Enum.Parse throws
                         // ArgumentException on every simulated read before the first set.
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (SweepDirection)cachedValue : (SweepDirection)Enum.Parse(typeof(SweepDirection), "Up");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (SweepDirection)cachedValue : (SweepDirection)Enum.Parse(typeof(SweepDirection), "Up");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:DIR?\n");
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:DIR?\n");
                         // The whole reply line up to the newline is read as text and taken as the
                         // SweepDirection value.
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -459,10 +439,9 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
                         // The enum is written with %s, so its text form is what the instrument
                         // receives.
-                        io.FormattedIO.PrintfAndFlush(":SWE1:DIR %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:DIR %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -483,15 +462,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:DWEL?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:DWEL?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -511,9 +488,8 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
                         // Dwell goes out without a unit suffix, unlike the sweep frequencies.
-                        io.FormattedIO.PrintfAndFlush(":SWE1:DWEL %0.15g \n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:DWEL %0.15g \n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -536,15 +512,13 @@ namespace Rendalor.MG362X1A
                     {
                         // In ConstantValue mode no cache is read: simulation always reports False
                         // here. The property has no setter, so nothing could change it anyway.
-                        var cacheValue = Convert.ToBoolean("False");
-                        value = cacheValue;
+                        value = Convert.ToBoolean("False");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:DWEL:AUTO?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:DWEL:AUTO?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -568,15 +542,13 @@ namespace Rendalor.MG362X1A
                         object cachedValue;
                         // With nothing cached this falls back to "Analog", the attribute Default.
                         // It must remain a SweepGeneration member name, or Enum.Parse throws.
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (SweepGeneration)cachedValue : (SweepGeneration)Enum.Parse(typeof(SweepGeneration), "Analog");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (SweepGeneration)cachedValue : (SweepGeneration)Enum.Parse(typeof(SweepGeneration), "Analog");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:GEN?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:GEN?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -596,8 +568,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:GEN %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:GEN %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -620,17 +591,15 @@ namespace Rendalor.MG362X1A
                         object cachedValue;
                         // The cast unboxes to int, so this property's cache must hold a boxed int.
                         // A boxed double here would throw InvalidCastException.
-                        int cacheValue = this.GetCacheValue(out cachedValue) ? (int)cachedValue : Convert.ToInt32("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (int)cachedValue : Convert.ToInt32("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:POIN?\n");
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:POIN?\n");
                         // Points is read as an integer with %d. The rest of the reply is discarded
                         // the same way as for the double properties.
-                        io.FormattedIO.Scanf("%d%*t", out value);
+                        this.IO.FormattedIO.Scanf("%d%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -650,9 +619,8 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
                         // The count is sent as a plain integer with no unit.
-                        io.FormattedIO.PrintfAndFlush(":SWE1:POIN %d\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:POIN %d\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -678,8 +646,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:RANG %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:RANG %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -703,8 +670,7 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":FREQ:SPAN:FULL\n");
+                    this.IO.FormattedIO.PrintfAndFlush(":FREQ:SPAN:FULL\n");
                     PollInstrumentErrors();
                 }
             }
@@ -726,15 +692,13 @@ namespace Rendalor.MG362X1A
                         object cachedValue;
                         // With nothing cached this falls back to "Linear", the attribute Default.
                         // It must remain a SweepSpacing member name.
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (SweepSpacing)cachedValue : (SweepSpacing)Enum.Parse(typeof(SweepSpacing), "Linear");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (SweepSpacing)cachedValue : (SweepSpacing)Enum.Parse(typeof(SweepSpacing), "Linear");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE:SPAC?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE:SPAC?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -754,8 +718,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE:SPAC %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE:SPAC %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -779,15 +742,13 @@ namespace Rendalor.MG362X1A
                         // does not move the cached Start or CenterFrequency, so simulated values
                         // need not agree with one another.
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:SPAN?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:SPAN?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -807,8 +768,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:SPAN %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:SPAN %0.15g HZ\n", value);
                         // Span is sent in hertz. In simulation only the Span cache changes; Start
                         // and CenterFrequency keep their own cached values.
                         PollInstrumentErrors();
@@ -831,15 +791,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:STAR?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:STAR?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -859,8 +817,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:STAR %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:STAR %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -881,15 +838,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE:STEP?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE:STEP?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -909,9 +864,8 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
                         // Step goes out in hertz, like the other sweep frequencies.
-                        io.FormattedIO.PrintfAndFlush(":SWE:STEP %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE:STEP %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }

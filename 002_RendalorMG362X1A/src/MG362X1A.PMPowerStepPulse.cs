@@ -563,8 +563,7 @@ namespace Rendalor.MG362X1A
 					// This returns the same object through the double pulse interface. No
 					// instrument I/O happens, which is why error polling is suppressed on this
 					// property.
-					IIviRFSigGenPulseGeneratorDouble _value = this;
-					return _value;
+					return this;
             	}
 			}
         }
@@ -580,8 +579,7 @@ namespace Rendalor.MG362X1A
             		CheckDisposed();
 					// This returns the same object through the output interface, with no
 					// instrument I/O.
-					IIviRFSigGenPulseGeneratorOutput _value = this;
-					return _value;
+					return this;
             	}
 			}
         }

@@ -93,11 +93,10 @@ namespace Rendalor.MG362X1A
                     // terminator, so nothing is left unread for the next query. The text must
                     // convert to a TriggerSlope member.
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
-                    var funcRetVal = value;
                     // The reply is read before errors are polled. Polling first would put a second
                     // query in front of an unread reply.
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -153,9 +152,8 @@ namespace Rendalor.MG362X1A
                     // %f reads one number; for example, a reply of 5.0E-8 gives 5e-08 seconds. %*t
                     // discards the terminator.
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -206,9 +204,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:DEL2?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -254,9 +251,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:DEL3?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -302,9 +298,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:DEL4?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -352,9 +347,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:WIDT1?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -414,9 +408,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:WIDT2?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -463,9 +456,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:WIDT3?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -511,9 +503,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":PULS:WIDT4?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -583,9 +574,8 @@ namespace Rendalor.MG362X1A
                     // The DAC value is read as a plain integer, with no scaling in either
                     // direction.
                     IO.FormattedIO.Scanf("%d%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -633,9 +623,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":POW:DISP:OFFS?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -685,9 +674,8 @@ namespace Rendalor.MG362X1A
                     bool value;
                     // The reply is taken as a line of text, so it must convert to bool.
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -734,9 +722,8 @@ namespace Rendalor.MG362X1A
                     IO.FormattedIO.PrintfAndFlush(":POW?\n");
                     double value;
                     IO.FormattedIO.Scanf("%f%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -786,9 +773,8 @@ namespace Rendalor.MG362X1A
                     bool value;
                     // The reply is taken as a line of text, so it must convert to bool.
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set
@@ -837,9 +823,8 @@ namespace Rendalor.MG362X1A
                     PowerMode value;
                     // The reply text must convert to a PowerMode member.
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
-                    var funcRetVal = value;
                     PollInstrumentErrors();
-                    return funcRetVal;
+                    return value;
                 }
             }
             set

@@ -23,15 +23,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:STOP?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:STOP?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -51,8 +49,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FREQ:STOP %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FREQ:STOP %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -75,15 +72,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:TIME?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:TIME?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -103,8 +98,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:TIME %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:TIME %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -125,15 +119,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:TIME:LLIM?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:TIME:LLIM?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -153,8 +145,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:TIME:LLIM %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:TIME:LLIM %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -175,15 +166,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToBoolean("False");
-                        value = cacheValue;
+                        value = Convert.ToBoolean("False");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":SWE1:TIME:AUTO?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":SWE1:TIME:AUTO?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -208,8 +197,7 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST:COPY\n");
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST:COPY\n");
                     PollInstrumentErrors();
                 }
             }
@@ -231,15 +219,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":LIST:DWEL?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":LIST:DWEL?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -259,8 +245,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":LIST:DWEL %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":LIST:DWEL %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -284,9 +269,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:FREQ?\n", list);
-                    io.FormattedIO.Scanf("%f%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:FREQ?\n", list);
+                    this.IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -327,9 +311,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:IND?\n", list);
-                    io.FormattedIO.Scanf("%d%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:IND?\n", list);
+                    this.IO.FormattedIO.Scanf("%d%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -349,8 +332,7 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:IND %d\n", list, index);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:IND %d\n", list, index);
                     PollInstrumentErrors();
                 }
             }
@@ -371,9 +353,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:POW?\n", list);
-                    io.FormattedIO.Scanf("%f%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:POW?\n", list);
+                    this.IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -412,15 +393,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToInt32("0");
-                        value = cacheValue;
+                        value = Convert.ToInt32("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":LIST:FREQ:POIN?\n");
-                        io.FormattedIO.Scanf("%d%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":LIST:FREQ:POIN?\n");
+                        this.IO.FormattedIO.Scanf("%d%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -441,15 +420,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToInt32("0");
-                        value = cacheValue;
+                        value = Convert.ToInt32("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":LIST:POW:POIN?\n");
-                        io.FormattedIO.Scanf("%d%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":LIST:POW:POIN?\n");
+                        this.IO.FormattedIO.Scanf("%d%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -472,9 +449,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:STAR?\n", list);
-                    io.FormattedIO.Scanf("%d%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:STAR?\n", list);
+                    this.IO.FormattedIO.Scanf("%d%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -496,9 +472,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:STOP?\n", list);
-                    io.FormattedIO.Scanf("%d%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:STOP?\n", list);
+                    this.IO.FormattedIO.Scanf("%d%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -518,8 +493,7 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:STAR %d\n", list, index);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:STAR %d\n", list, index);
                     PollInstrumentErrors();
                 }
             }
@@ -538,8 +512,7 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":LIST%d:STOP %d\n", list, index);
+                    this.IO.FormattedIO.PrintfAndFlush(":LIST%d:STOP %d\n", list, index);
                     PollInstrumentErrors();
                 }
             }
@@ -677,15 +650,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        bool cacheValue = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:STAT?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:STAT?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -705,8 +676,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:STAT %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:STAT %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -727,15 +697,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToByte("0");
-                        value = cacheValue;
+                        value = Convert.ToByte("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:ERR?\n");
-                        value = (byte)io.FormattedIO.ReadLineInt64();
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:ERR?\n");
+                        value = (byte)this.IO.FormattedIO.ReadLineInt64();
                         PollInstrumentErrors();
                     }
                     return value;
@@ -759,15 +727,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LOG?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LOG?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -787,8 +753,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LOG %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LOG %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -809,15 +774,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LIN?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LIN?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -837,8 +800,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LIN %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:EXT:SENS:LIN %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -859,15 +821,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LOG?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LOG?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -887,8 +847,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LOG %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LOG %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -909,15 +868,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LIN?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LIN?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -937,8 +894,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LIN %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:DEPT:LIN %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -961,15 +917,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:FREQ?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:FREQ?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -989,8 +943,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:FREQ %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:FREQ %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1011,15 +964,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (InternalWaveform)cachedValue : (InternalWaveform)Enum.Parse(typeof(InternalWaveform), "Sine");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (InternalWaveform)cachedValue : (InternalWaveform)Enum.Parse(typeof(InternalWaveform), "Sine");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:WAV?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:WAV?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1039,8 +990,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:INT:WAV %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:INT:WAV %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1062,9 +1012,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":AM:MEAS?\n");
-                    io.FormattedIO.Scanf("%f%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":AM:MEAS?\n");
+                    this.IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -1085,15 +1034,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (AMMode)cachedValue : (AMMode)Enum.Parse(typeof(AMMode), "Linear");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (AMMode)cachedValue : (AMMode)Enum.Parse(typeof(AMMode), "Linear");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:MODE?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:MODE?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1113,8 +1060,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:MODE %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:MODE %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1135,15 +1081,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:SOUR?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:SOUR?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1163,8 +1107,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":AM:SOUR %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":AM:SOUR %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1189,15 +1132,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        bool cacheValue = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:STAT?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:STAT?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1217,8 +1158,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:STAT %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:STAT %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1238,15 +1178,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToByte("0");
-                        value = cacheValue;
+                        value = Convert.ToByte("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:ERR?\n");
-                        value = (byte)io.FormattedIO.ReadLineInt64();
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:ERR?\n");
+                        value = (byte)this.IO.FormattedIO.ReadLineInt64();
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1268,15 +1206,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:EXT:SENS?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:EXT:SENS?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1296,8 +1232,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:EXT:SENS %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:EXT:SENS %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1318,15 +1253,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:INT:DEV?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:INT:DEV?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1346,8 +1279,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:INT:DEV %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:INT:DEV %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1369,9 +1301,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":FM:MEAS?\n");
-                    io.FormattedIO.Scanf("%f%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":FM:MEAS?\n");
+                    this.IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -1392,15 +1323,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:INT:FREQ?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:INT:FREQ?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1420,8 +1349,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:INT:FREQ %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:INT:FREQ %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1442,15 +1370,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (InternalWaveform)cachedValue : (InternalWaveform)Enum.Parse(typeof(InternalWaveform), "Sine");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (InternalWaveform)cachedValue : (InternalWaveform)Enum.Parse(typeof(InternalWaveform), "Sine");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:INT:WAV?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:INT:WAV?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1470,8 +1396,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:INT:WAV %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:INT:WAV %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1492,15 +1417,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (FMMode)cachedValue : (FMMode)Enum.Parse(typeof(FMMode), "Locked");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (FMMode)cachedValue : (FMMode)Enum.Parse(typeof(FMMode), "Locked");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:MODE?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:MODE?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1520,8 +1443,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:MODE %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:MODE %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1542,15 +1464,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:SOUR?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:SOUR?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1570,8 +1490,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:SOUR %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:SOUR %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1592,15 +1511,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (FMHighPassFilter)cachedValue : (FMHighPassFilter)Enum.Parse(typeof(FMHighPassFilter), "DC");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (FMHighPassFilter)cachedValue : (FMHighPassFilter)Enum.Parse(typeof(FMHighPassFilter), "DC");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:FILT?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:FILT?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1620,8 +1537,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":FM:FILT %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":FM:FILT %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1647,9 +1563,8 @@ namespace Rendalor.MG362X1A
                 }
                 else
                 {
-                    var io = this.IO;
-                    io.FormattedIO.PrintfAndFlush(":PM:MEAS?\n");
-                    io.FormattedIO.Scanf("%f%*t", out value);
+                    this.IO.FormattedIO.PrintfAndFlush(":PM:MEAS?\n");
+                    this.IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
                 }
                 return value;
@@ -1670,15 +1585,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        bool cacheValue = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:STAT?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:STAT?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1698,8 +1611,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:STAT %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:STAT %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1719,15 +1631,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToByte("0");
-                        value = cacheValue;
+                        value = Convert.ToByte("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:ERR?\n");
-                        value = (byte)io.FormattedIO.ReadLineInt64();
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:ERR?\n");
+                        value = (byte)this.IO.FormattedIO.ReadLineInt64();
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1749,15 +1659,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:EXT:SENS?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:EXT:SENS?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1777,8 +1685,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:EXT:SENS %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:EXT:SENS %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1799,15 +1706,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:INT:DEV?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:INT:DEV?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1827,8 +1732,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:INT:DEV %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:INT:DEV %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1849,15 +1753,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:INT:FREQ?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:INT:FREQ?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1877,8 +1779,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:INT:FREQ %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:INT:FREQ %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1899,15 +1800,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (PMMode)cachedValue : (PMMode)Enum.Parse(typeof(PMMode), "Narrow");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (PMMode)cachedValue : (PMMode)Enum.Parse(typeof(PMMode), "Narrow");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:MODE?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:MODE?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1927,8 +1826,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:MODE %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:MODE %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1949,15 +1847,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:SOUR?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:SOUR?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -1977,8 +1873,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:SOUR %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:SOUR %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -1999,15 +1894,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (InternalWaveform)cachedValue : (InternalWaveform)Enum.Parse(typeof(InternalWaveform), "Sine");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (InternalWaveform)cachedValue : (InternalWaveform)Enum.Parse(typeof(InternalWaveform), "Sine");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:INT:WAV?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:INT:WAV?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2027,8 +1920,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PM:INT:WAV %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PM:INT:WAV %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2054,15 +1946,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        int cacheValue = this.GetCacheValue(out cachedValue) ? (int)cachedValue : Convert.ToInt32("1");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (int)cachedValue : Convert.ToInt32("1");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:TRIG:COUN?\n");
-                        io.FormattedIO.Scanf("%d%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:TRIG:COUN?\n");
+                        this.IO.FormattedIO.Scanf("%d%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2082,8 +1972,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:TRIG:COUN %d\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:TRIG:COUN %d\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2104,15 +1993,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        bool cacheValue = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (bool)cachedValue : Convert.ToBoolean("False");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:STAT?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:STAT?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2132,8 +2019,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:STAT %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:STAT %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2153,15 +2039,13 @@ namespace Rendalor.MG362X1A
                     this.CheckDisposed();
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
-                        var cacheValue = Convert.ToByte("0");
-                        value = cacheValue;
+                        value = Convert.ToByte("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:ERR?\n");
-                        value = (byte)io.FormattedIO.ReadLineInt64();
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:ERR?\n");
+                        value = (byte)this.IO.FormattedIO.ReadLineInt64();
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2185,15 +2069,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:FREQ?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:FREQ?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2213,8 +2095,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:FREQ %0.15g HZ\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:FREQ %0.15g HZ\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2235,15 +2116,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        double cacheValue = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (double)cachedValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:PER?\n");
-                        io.FormattedIO.Scanf("%f%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:PER?\n");
+                        this.IO.FormattedIO.Scanf("%f%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2263,8 +2142,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:PER %0.15g\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:PER %0.15g\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2285,15 +2163,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (TriggerMode)cachedValue : (TriggerMode)Enum.Parse(typeof(TriggerMode), "Freerun");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (TriggerMode)cachedValue : (TriggerMode)Enum.Parse(typeof(TriggerMode), "Freerun");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:TRIG:MODE?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:TRIG:MODE?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2313,8 +2189,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:TRIG:MODE %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:TRIG:MODE %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2335,15 +2210,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (PulsePolarity)cachedValue : (PulsePolarity)Enum.Parse(typeof(PulsePolarity), "Normal");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (PulsePolarity)cachedValue : (PulsePolarity)Enum.Parse(typeof(PulsePolarity), "Normal");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:POL?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:POL?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2363,8 +2236,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:POL %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:POL %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
@@ -2385,15 +2257,13 @@ namespace Rendalor.MG362X1A
                     if (this.Session.InitOptions.SimulationEnabled)
                     {
                         object cachedValue;
-                        var cacheValue = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
-                        value = cacheValue;
+                        value = this.GetCacheValue(out cachedValue) ? (ModulationSource)cachedValue : (ModulationSource)Enum.Parse(typeof(ModulationSource), "Internal");
                         PollInstrumentErrors();
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:SOUR?\n");
-                        io.FormattedIO.Scanf("%[^\n]%*t", out value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:SOUR?\n");
+                        this.IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                         PollInstrumentErrors();
                     }
                     return value;
@@ -2413,8 +2283,7 @@ namespace Rendalor.MG362X1A
                     }
                     else
                     {
-                        var io = this.IO;
-                        io.FormattedIO.PrintfAndFlush(":PULS:SOUR %s\n", value);
+                        this.IO.FormattedIO.PrintfAndFlush(":PULS:SOUR %s\n", value);
                         PollInstrumentErrors();
                     }
                 }
