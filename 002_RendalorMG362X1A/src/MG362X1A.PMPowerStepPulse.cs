@@ -1,5 +1,4 @@
 using System;
-using IO = Ivi.Driver;
 using Ivi.Driver;
 using Ivi.RFSigGen;
 using Ivi.Visa;
@@ -59,16 +58,16 @@ namespace Rendalor.MG362X1A
 					// value other than Internal or External is reported as an unexpected response.
 					ModulationSource source = ((IMG362X1AModulationPM)this).Source;
 					
-					string _value;
+					string value;
 					switch (source)
 					{
 						case ModulationSource.Internal:
-							_value = "Internal";
+							value = "Internal";
 							PollInstrumentErrors();
 							break;
 
 						case ModulationSource.External:
-							_value = "External";
+							value = "External";
 							PollInstrumentErrors();
 							break;
 
@@ -76,7 +75,7 @@ namespace Rendalor.MG362X1A
 							throw ZennoVex.Nimbus.ErrorService.UnexpectedResponse(String.Format("Unexpected PM source: {0}", source));
 					}
 
-					return _value;
+					return value;
 				}
             }
             set
@@ -380,7 +379,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPowerStep.Comments.xml' path='Comments/comment[@name="DwellTime"]/*' />
 		[DriverProperty, Simulation(SimulationMode.Manual)]
-        IO.PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPowerStep.Dwell
+        PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPowerStep.Dwell
         {
             get
             {
@@ -423,7 +422,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPowerStep.Comments.xml' path='Comments/method[@name="ConfigureDwell"]/*' />
         [DriverMethod]
-        void Ivi.RFSigGen.IIviRFSigGenPowerStep.ConfigureDwell(bool singleStepEnabled, IO.PrecisionTimeSpan dwell)
+        void Ivi.RFSigGen.IIviRFSigGenPowerStep.ConfigureDwell(bool singleStepEnabled, PrecisionTimeSpan dwell)
         {
 			using (AcquireLock())
 			{
@@ -516,7 +515,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPowerSweep.Comments.xml' path='Comments/comment[@name="Time"]/*' />
 		[DriverProperty, Simulation(SimulationMode.Manual)]
-        IO.PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPowerSweep.Time
+        PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPowerSweep.Time
         {
             get
             {
@@ -588,7 +587,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPulseGenerator.Comments.xml' path='Comments/comment[@name="InternalTriggerPeriod"]/*' />
 		[DriverProperty, Simulation(SimulationMode.Manual)]
-        IO.PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGenerator.InternalTriggerPeriod
+        PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGenerator.InternalTriggerPeriod
         {
             get
             {
@@ -597,7 +596,7 @@ namespace Rendalor.MG362X1A
 					CheckDisposed();
 					// The instrument period is a number of seconds. The span is converted with
 					// FromSeconds and TotalSeconds, so 1 ms maps to 0.001.
-					IO.PrecisionTimeSpan time = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulse)this).InternalPeriod);
+					PrecisionTimeSpan time = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulse)this).InternalPeriod);
 					PollInstrumentErrors();
 					return time;
             	}
@@ -615,7 +614,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPulseGenerator.Comments.xml' path='Comments/comment[@name="Width"]/*' />
 		[DriverProperty, Simulation(SimulationMode.Manual)]
-        IO.PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGenerator.Width
+        PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGenerator.Width
         {
             get
             {
@@ -624,7 +623,7 @@ namespace Rendalor.MG362X1A
 					CheckDisposed();
 					// The single pulse width is the first pulse width, Width1. Enabling double
 					// pulse copies it into Width2.
-					IO.PrecisionTimeSpan value = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulseWidths)this).Width1);
+					PrecisionTimeSpan value = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulseWidths)this).Width1);
 					PollInstrumentErrors();
 					return value;
             	}
@@ -651,9 +650,9 @@ namespace Rendalor.MG362X1A
 					CheckDisposed();
 					// Only Gated counts as gating enabled; Triggered and TriggerDelayed both read
 					// as false.
-					bool _value = ((IMG362X1AModulationPulse)this).TriggerMode == TriggerMode.Gated;
+					bool value = ((IMG362X1AModulationPulse)this).TriggerMode == TriggerMode.Gated;
 					PollInstrumentErrors();
-					return _value;
+					return value;
             	}
 			}
             set
@@ -677,7 +676,7 @@ namespace Rendalor.MG362X1A
 						// seconds (for example 2 µs) gives TriggerDelayed, and zero or less gives
 						// Triggered. The delay is read through the IVI property, which takes the
 						// lock and polls errors again.
-						IO.PrecisionTimeSpan time = ((IIviRFSigGenPulseGenerator)this).ExternalTriggerDelay;
+						PrecisionTimeSpan time = ((IIviRFSigGenPulseGenerator)this).ExternalTriggerDelay;
 						if (time.TotalSeconds > 0.0)
 						{
 							((IMG362X1AModulationPulse)this).TriggerMode = TriggerMode.TriggerDelayed;
@@ -733,32 +732,32 @@ namespace Rendalor.MG362X1A
         {
             get
             {
-				Ivi.RFSigGen.Slope _value;
+				Ivi.RFSigGen.Slope value;
 
             	using (AcquireLock())
             	{
 					CheckDisposed();
 					// Only Positive and Negative map to an IVI slope. Any other instrument value
 					// is reported as an unexpected response.
-					TriggerSlope _externalTriggerSlope = ((IMG362X1AModulationPulse)this).TriggerSlope;
-					switch (_externalTriggerSlope)
+					TriggerSlope externalTriggerSlope = ((IMG362X1AModulationPulse)this).TriggerSlope;
+					switch (externalTriggerSlope)
 					{
 						case TriggerSlope.Positive:
-							_value = Ivi.RFSigGen.Slope.Positive;
+							value = Ivi.RFSigGen.Slope.Positive;
 							PollInstrumentErrors();
 							break;
 
 						case TriggerSlope.Negative:
-							_value = Ivi.RFSigGen.Slope.Negative;
+							value = Ivi.RFSigGen.Slope.Negative;
 							PollInstrumentErrors();
 							break;
 
 						default:
 							throw ErrorService.UnexpectedResponse(
-								String.Format("Unexpected external trigger slope: {0}", _externalTriggerSlope));
+								String.Format("Unexpected external trigger slope: {0}", externalTriggerSlope));
 					}
 
-					return _value;
+					return value;
             	}
 			}
             set
@@ -790,19 +789,19 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPulseGenerator.Comments.xml' path='Comments/comment[@name="ExternalTriggerDelay"]/*' />
 		[DriverProperty, Simulation(SimulationMode.Manual)]
-        IO.PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGenerator.ExternalTriggerDelay
+        PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGenerator.ExternalTriggerDelay
         {
             get
             {
-			    IO.PrecisionTimeSpan _value;
+			    PrecisionTimeSpan value;
             	using (AcquireLock())
             	{
 					CheckDisposed();
 					// The external trigger delay is the first pulse delay, Delay1. The double
 					// pulse delay uses Delay2.
-					_value = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulseDelays)this).Delay1);
+					value = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulseDelays)this).Delay1);
 					PollInstrumentErrors();
-					return _value;
+					return value;
             	}
 			}
             set
@@ -820,7 +819,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPulseGenerator.Comments.xml' path='Comments/method[@name="Configure"]/*' />
 		[DriverMethod]
-        void Ivi.RFSigGen.IIviRFSigGenPulseGenerator.Configure(string pulseTriggerSource, IO.PrecisionTimeSpan pulseWidth, bool gatingEnabled)
+        void Ivi.RFSigGen.IIviRFSigGenPulseGenerator.Configure(string pulseTriggerSource, PrecisionTimeSpan pulseWidth, bool gatingEnabled)
         {
             using (AcquireLock())
             {
@@ -838,7 +837,7 @@ namespace Rendalor.MG362X1A
 
         /// <include file='Include\RFSigGen\RFSigGenPulseGenerator.Comments.xml' path='Comments/method[@name="ConfigureExternalTrigger"]/*' />
         [DriverMethod]
-        void Ivi.RFSigGen.IIviRFSigGenPulseGenerator.ConfigureExternalTrigger(Ivi.RFSigGen.Slope slope, IO.PrecisionTimeSpan delay)
+        void Ivi.RFSigGen.IIviRFSigGenPulseGenerator.ConfigureExternalTrigger(Ivi.RFSigGen.Slope slope, PrecisionTimeSpan delay)
         {
 			using (AcquireLock())
 			{
@@ -866,9 +865,9 @@ namespace Rendalor.MG362X1A
 					CheckDisposed();
 					// This value comes from the cached field and is not read from the instrument,
 					// so it shows only the last value set through this driver.
-					bool _value = _doublePulseEnabled;
+					bool value = _doublePulseEnabled;
 					PollInstrumentErrors();
-					return _value;
+					return value;
             	}
 			}
             set
@@ -892,7 +891,7 @@ namespace Rendalor.MG362X1A
         
         /// <include file='Include\RFSigGen\RFSigGenPulseGeneratorDouble.Comments.xml' path='Comments/comment[@name="Delay"]/*' />
 		[DriverProperty, Simulation(SimulationMode.Manual)]
-        IO.PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGeneratorDouble.Delay
+        PrecisionTimeSpan Ivi.RFSigGen.IIviRFSigGenPulseGeneratorDouble.Delay
         {
             get
             {
@@ -901,7 +900,7 @@ namespace Rendalor.MG362X1A
 					CheckDisposed();
 					// The double pulse delay is Delay2, the second pulse delay, converted from
 					// seconds.
-					IO.PrecisionTimeSpan time = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulseDelays)this).Delay2);
+					PrecisionTimeSpan time = PrecisionTimeSpan.FromSeconds(((IMG362X1AModulationPulseDelays)this).Delay2);
 					PollInstrumentErrors();
 					return time;
             	}

@@ -7,7 +7,6 @@ using System.Reflection;
 
 using Ivi.Driver;
 using Ivi.Visa;
-using IO = Ivi.Visa;
 
 using Ivi.RFSigGen;
 
@@ -1253,14 +1252,14 @@ namespace Rendalor.MG362X1A
     
                 // The reply line is read as a 64-bit integer, and the rest of that line is
                 // consumed with it.
-                Int64 __result = IO.FormattedIO.ReadLineInt64();
+                Int64 result = IO.FormattedIO.ReadLineInt64();
         
                 // *OPC? answers 1 once pending operations have finished. Any other parsed value
                 // raises UnexpectedResponse. That throw comes before the error poll, so on that
                 // path queued instrument errors are not polled.
-                if (__result != 1)
+                if (result != 1)
                 {
-                    throw ErrorService.UnexpectedResponse("*OPC? returned an unexpected result: " + __result);
+                    throw ErrorService.UnexpectedResponse("*OPC? returned an unexpected result: " + result);
                 }
         
                 // Poll for device warnings and errors
