@@ -21,10 +21,10 @@ namespace Rendalor.ExactUncertainty
             // Each tab gets its own units label, and the smooth fit option is hidden rather than
             // collapsed, so its space stays in the layout.
             InitializeComponent();
-            ((System.Windows.Controls.ContentControl)this.magnitudeDriftControl.valueLabel).Content = "Value (dB)";
-            ((System.Windows.Controls.ContentControl)this.phaseDriftControl.valueLabel).Content = "Value (degrees)";
-            ((UIElement)this.magnitudeDriftControl.smoothFitRB).Visibility = Visibility.Hidden;
-            ((UIElement)this.phaseDriftControl.smoothFitRB).Visibility = Visibility.Hidden;
+            this.magnitudeDriftControl.valueLabel.Content = "Value (dB)";
+            this.phaseDriftControl.valueLabel.Content = "Value (degrees)";
+            this.magnitudeDriftControl.smoothFitRB.Visibility = Visibility.Hidden;
+            this.phaseDriftControl.smoothFitRB.Visibility = Visibility.Hidden;
             ShowInTaskbar = false;
             IsSourceLoad = isSourceLoad;
         }

@@ -15,12 +15,12 @@ namespace Rendalor.ExactUncertainty
             InitializeComponent();
             // The smooth fit option is hidden on all six panels but keeps its space in the layout.
             ShowInTaskbar = false;
-            ((UIElement)this.crosstalkControl.smoothFitRB).Visibility = Visibility.Hidden;
-            ((UIElement)this.directivityControl.smoothFitRB).Visibility = Visibility.Hidden;
-            ((UIElement)this.loadMatchControl.smoothFitRB).Visibility = Visibility.Hidden;
-            ((UIElement)this.reflectionTrackingControl.smoothFitRB).Visibility = Visibility.Hidden;
-            ((UIElement)this.sourceMatchControl.smoothFitRB).Visibility = Visibility.Hidden;
-            ((UIElement)this.transmissionTrackingControl.smoothFitRB).Visibility = Visibility.Hidden;
+            this.crosstalkControl.smoothFitRB.Visibility = Visibility.Hidden;
+            this.directivityControl.smoothFitRB.Visibility = Visibility.Hidden;
+            this.loadMatchControl.smoothFitRB.Visibility = Visibility.Hidden;
+            this.reflectionTrackingControl.smoothFitRB.Visibility = Visibility.Hidden;
+            this.sourceMatchControl.smoothFitRB.Visibility = Visibility.Hidden;
+            this.transmissionTrackingControl.smoothFitRB.Visibility = Visibility.Hidden;
 
             SetCurrentSelectedTab(calParams);
         }

@@ -456,7 +456,7 @@ namespace Rendalor.ExactUncertainty
             }
 
             //Calculate the average factor usng NRC Avg. Factor / Avg. Factor
-            double A = (double)this.NrcAvgFactor / (double)this.AvgFactor;
+            double A = (double)this.NrcAvgFactor / this.AvgFactor;
 
             //Check for IFBW calibration
             if (this.IFBW <= 0)
