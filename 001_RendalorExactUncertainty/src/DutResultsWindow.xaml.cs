@@ -23,26 +23,25 @@ namespace Rendalor.ExactUncertainty
             str = "(GHz)\t\t(dB)\t(Deg)\t(dB)\t(Deg)";
             this.dutResultsListBox.Items.Add(str);
 
-            var tempUnc = currentUncertainty;
-            for (var freqIndex = 0; freqIndex < tempUnc.NumFreqs; freqIndex++)
+            for (var freqIndex = 0; freqIndex < currentUncertainty.NumFreqs; freqIndex++)
             {
                 // Only the first value of each frequency block is shown, e.g. NumDutValues 3 and
                 // freqIndex 2 give i = 6.
-                var i = freqIndex * tempUnc.NumDutValues;
+                var i = freqIndex * currentUncertainty.NumDutValues;
 
                 // The dB gaps are kept in locals, so the uncertainty's linear values stay as they
                 // are for later displays and exports.
-                var reflMagDb = SParams.ConvertLinearToDB(tempUnc.ReflMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutReflMag[i]);
+                var reflMagDb = SParams.ConvertLinearToDB(currentUncertainty.ReflMag[i]) - SParams.ConvertLinearToDB(currentUncertainty.DutReflMag[i]);
 
-                var transMagDb = SParams.ConvertLinearToDB(tempUnc.TransMag[i]) - SParams.ConvertLinearToDB(tempUnc.DutTransMag[i]);
+                var transMagDb = SParams.ConvertLinearToDB(currentUncertainty.TransMag[i]) - SParams.ConvertLinearToDB(currentUncertainty.DutTransMag[i]);
 
                 // Divided by 1e9 to match the GHz header.
-                var freqValue = tempUnc.GetFrequencies().ElementAt(freqIndex) / 1e9;
+                var freqValue = currentUncertainty.GetFrequencies().ElementAt(freqIndex) / 1e9;
                 str = HelperMethods.ConvertDoubleToString(freqValue, EnumsHelper.Precision.Six)
                                   + "\t" + HelperMethods.ConvertDoubleToString(reflMagDb, EnumsHelper.Precision.Three)
-                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.ReflPhase[i], EnumsHelper.Precision.One)
+                                  + "\t" + HelperMethods.ConvertDoubleToString(currentUncertainty.ReflPhase[i], EnumsHelper.Precision.One)
                                   + "\t" + HelperMethods.ConvertDoubleToString(transMagDb, EnumsHelper.Precision.Two)
-                                  + "\t" + HelperMethods.ConvertDoubleToString(tempUnc.TransPhase[i], EnumsHelper.Precision.One);
+                                  + "\t" + HelperMethods.ConvertDoubleToString(currentUncertainty.TransPhase[i], EnumsHelper.Precision.One);
 
                 this.dutResultsListBox.Items.Add(str);
             }

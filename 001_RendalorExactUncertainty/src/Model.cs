@@ -245,8 +245,7 @@ namespace Rendalor.ExactUncertainty
         //checks if any error settings exist in model
         public static bool HasModelErrorSettings(Model model, ref string errorString)
         {
-            string _error = "Error on frequency: ";
-            errorString += _error;
+            errorString += "Error on frequency: ";
             // check for calibration error
             if (model.Calibration == null)
             {
