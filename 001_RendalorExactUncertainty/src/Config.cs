@@ -204,7 +204,7 @@ namespace Rendalor.ExactUncertainty
                 // Drift scales with length, temperature and frequency divided by 1e9. Example: 2 m
                 // at 25 degrees and a frequency of 1e10 give 2 * 25 * 10 = 500, so the stored
                 // magnitude value is 500 times the dielectric's MagnitudeDrift.
-                temperature = cableModel.Length * cableModel.Temperature * freq / 1e9;
+                temperature = cableModel.Length * cableModel.Temperature * freq / Constants.OneGHz;
 
                 cableModel.MagnitudeDrift.Settings.Add(freq);
                 cableModel.MagnitudeDrift.Values.Add(dielectric.MagnitudeDrift * temperature);

@@ -36,7 +36,7 @@ namespace Rendalor.ExactUncertainty
                 var transMagDb = SParams.ConvertLinearToDB(currentUncertainty.TransMag[i]) - SParams.ConvertLinearToDB(currentUncertainty.DutTransMag[i]);
 
                 // Divided by 1e9 to match the GHz header.
-                var freqValue = currentUncertainty.GetFrequencies().ElementAt(freqIndex) / 1e9;
+                var freqValue = currentUncertainty.GetFrequencies().ElementAt(freqIndex) / Constants.OneGHz;
                 str = HelperMethods.ConvertDoubleToString(freqValue, EnumsHelper.Precision.Six)
                                   + "\t" + HelperMethods.ConvertDoubleToString(reflMagDb, EnumsHelper.Precision.Three)
                                   + "\t" + HelperMethods.ConvertDoubleToString(currentUncertainty.ReflPhase[i], EnumsHelper.Precision.One)

@@ -40,7 +40,7 @@ namespace Rendalor.ExactUncertainty
             ItemCollection listItems = FreqListBox.Items;
             // Input is in GHz and stored in Hz, with the sign dropped. For example, -1.5 becomes
             // 1.5e9 Hz.
-            string appendResult = HelperMethods.GetFormattedFrequencyItem(Math.Abs(newFreq * 1e9));
+            string appendResult = HelperMethods.GetFormattedFrequencyItem(Math.Abs(newFreq * Constants.OneGHz));
             // Duplicates are found by comparing the formatted strings, so two entries that format
             // alike count as the same frequency.
             if (!listItems.Contains(appendResult))

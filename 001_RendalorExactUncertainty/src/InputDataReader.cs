@@ -95,7 +95,7 @@ namespace Rendalor.ExactUncertainty
                                 || endTagName.Equals("crt") || endTagName.Equals("cxt") || endTagName.Equals("clm") || endTagName.Equals("clm2")
                                 || endTagName.Equals("ctt")) ) )
                             {
-                                convNum *= 1E+9; // convert to Hz
+                                convNum *= Constants.OneGHz; // convert to Hz
                             }
                             ModelSettings.Settings.Add(convNum);
                         }
@@ -836,7 +836,7 @@ namespace Rendalor.ExactUncertainty
                                     // DuplicateFrequency message for the repeated 2. Duplicates
                                     // are dropped without stopping the read, and first-seen order
                                     // is kept. The comparison is exact double equality.
-                                    double freq = 1E+9 * HelperMethods.ConvertStringToDouble(freqStr);
+                                    double freq = Constants.OneGHz * HelperMethods.ConvertStringToDouble(freqStr);
                                     if (configuration.Frequencies.Contains(freq))
                                     {
                                         ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.DuplicateFrequency);
@@ -1084,7 +1084,7 @@ namespace Rendalor.ExactUncertainty
                                 {
                                     // Same rules as the configuration frequencies: GHz in the
                                     // file, with duplicates reported and dropped.
-                                    double freq = 1E+9 * HelperMethods.ConvertStringToDouble(freqStr);
+                                    double freq = Constants.OneGHz * HelperMethods.ConvertStringToDouble(freqStr);
                                     if (model.Frequencies.Contains(freq))
                                     {
                                         ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.DuplicateFrequency);

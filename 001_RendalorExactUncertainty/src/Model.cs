@@ -409,10 +409,10 @@ namespace Rendalor.ExactUncertainty
                         // step is 0.5e9, giving 1e9, 1.5e9 and 2e9. A single point is the start,
                         // as the divisor is kept at 1. With 0 points the list stays empty and the
                         // numFreq check below rejects it.
-                        double stepSize = ((Math.Abs(this.Dut.UserStopFreq * 1e+9) - Math.Abs(this.Dut.UserStartFreq * 1e+9)) / Math.Max(this.Dut.UserPoints - 1, 1));
+                        double stepSize = ((Math.Abs(this.Dut.UserStopFreq * Constants.OneGHz) - Math.Abs(this.Dut.UserStartFreq * Constants.OneGHz)) / Math.Max(this.Dut.UserPoints - 1, 1));
                         for (int i = 0; i < this.Dut.UserPoints; i++)
                         {
-                            double freq = Math.Abs(this.Dut.UserStartFreq * 1e+9) + (stepSize * i);
+                            double freq = Math.Abs(this.Dut.UserStartFreq * Constants.OneGHz) + (stepSize * i);
                             frequencies.Add(freq);
                         }
                     }

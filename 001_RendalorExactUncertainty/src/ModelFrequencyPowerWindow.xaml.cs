@@ -58,7 +58,7 @@ namespace Rendalor.ExactUncertainty
             ItemCollection listItems = freqListBox.Items;
             // Input is in GHz and stored in Hz, with the sign dropped. For example, 2 becomes 2e9
             // Hz.
-            string appendResult = HelperMethods.GetFormattedFrequencyItem(Math.Abs(newFreq * 1e9));
+            string appendResult = HelperMethods.GetFormattedFrequencyItem(Math.Abs(newFreq * Constants.OneGHz));
             // Duplicates are found by comparing the formatted strings, not the numbers.
             if (!listItems.Contains(appendResult))
             {

@@ -212,7 +212,7 @@ namespace Rendalor.ExactUncertainty
                 {
                     // Frequency settings are stored in Hz and shown in GHz, for example 2.5e9
                     // becomes 2.5.
-                    currentSetting /= 1e9;
+                    currentSetting /= Constants.OneGHz;
                 }
                 var currentValueIndex = HelperMethods.FormatCurrentValuesDisplay(currentSetting, valuesList.ElementAt(i), measurementUnit, unitOfMeasurementLeft);
                 items.Add(currentValueIndex);

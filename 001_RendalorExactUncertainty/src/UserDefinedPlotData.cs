@@ -67,7 +67,7 @@ namespace Rendalor.ExactUncertainty
             for (int i = 0; i < uncertainty.NumFreqs; i++)
             {
                 // Hz to GHz, e.g. 2.5e9 becomes 2.5.
-                freq = (frequencies[i])/1e9;
+                freq = (frequencies[i])/Constants.OneGHz;
                 switch (this.PlotType)
                 {
                     case EnumsHelper.PlotType.UserFreqReflMag:
