@@ -731,10 +731,10 @@ namespace Rendalor.ExactUncertainty
             {
                 // Only the upper bound is enforced. Anything above 5000 is stored as 5000 with a
                 // warning box; other values, zero and negatives included, are stored as given.
-                if (value > 5000)
+                if (value > Constants.MaxNumFrequencies)
                 {
-                    userPoints = 5000;
-                    MessageBox.Show("Number of points changed to " + 5000.ToString() +
+                    userPoints = Constants.MaxNumFrequencies;
+                    MessageBox.Show("Number of points changed to " + Constants.MaxNumFrequencies.ToString() +
                         " which is the maximum allowed.", "Warning",
                         MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
@@ -752,7 +752,7 @@ namespace Rendalor.ExactUncertainty
             get => startBackDbTrans;
             // Values below -140 dB are raised to -140, the same floor GetDUTValueDB writes for
             // absent paths.
-            set => startBackDbTrans = value < -140.0 ? -140.0 : value;
+            set => startBackDbTrans = value < Constants.DutMin140 ? Constants.DutMin140 : value;
         }
 
         private double stopBackDbTrans;
@@ -762,7 +762,7 @@ namespace Rendalor.ExactUncertainty
         public double StopBackDbTrans
         {
             get => stopBackDbTrans;
-            set => stopBackDbTrans = value < -140.0 ? -140.0 : value;
+            set => stopBackDbTrans = value < Constants.DutMin140 ? Constants.DutMin140 : value;
         }
 
         private double maxTransToOtherPorts;
@@ -772,7 +772,7 @@ namespace Rendalor.ExactUncertainty
         public double MaxTransToOtherPorts
         {
             get => maxTransToOtherPorts;
-            set => maxTransToOtherPorts = value < -140.0 ? -140.0 : value;
+            set => maxTransToOtherPorts = value < Constants.DutMin140 ? Constants.DutMin140 : value;
         }
 
         public double CfDirectivity { get; set; }
@@ -863,8 +863,8 @@ namespace Rendalor.ExactUncertainty
 
                     // The transmission terms are set to the -140 dB floor so a reflection-only DUT
                     // has no through path. S11 and S22 get the same swept value.
-                    sParams.SetSParamsValue(EnumsHelper.SParams.S12, -140.0);
-                    sParams.SetSParamsValue(EnumsHelper.SParams.S21, -140.0);
+                    sParams.SetSParamsValue(EnumsHelper.SParams.S12, Constants.DutMin140);
+                    sParams.SetSParamsValue(EnumsHelper.SParams.S21, Constants.DutMin140);
                     sParams.SetSParamsValue(EnumsHelper.SParams.S11,
                                                 dut.ReflectionValues.StartDb + step * dutIndex);
                     sParams.SetSParamsValue(EnumsHelper.SParams.S22,
@@ -883,8 +883,8 @@ namespace Rendalor.ExactUncertainty
                         step = (dut.TransmissionValues.StopDb - dut.TransmissionValues.StartDb) /
                                         (dut.TransmissionValues.NumValues - 1);
 
-                    sParams.SetSParamsValue(EnumsHelper.SParams.S11, -140.0);
-                    sParams.SetSParamsValue(EnumsHelper.SParams.S22, -140.0);
+                    sParams.SetSParamsValue(EnumsHelper.SParams.S11, Constants.DutMin140);
+                    sParams.SetSParamsValue(EnumsHelper.SParams.S22, Constants.DutMin140);
                     sParams.SetSParamsValue(EnumsHelper.SParams.S21,
                                             dut.TransmissionValues.StartDb + step * dutIndex);
                     // S21 must be written before this line because the reciprocal case reads it
@@ -935,7 +935,7 @@ namespace Rendalor.ExactUncertainty
         public double StartDb
         {
             get => startDb;
-            set => startDb = value < -140.0 ? -140.0 : value;
+            set => startDb = value < Constants.DutMin140 ? Constants.DutMin140 : value;
         }
 
         /// <summary>
@@ -946,7 +946,7 @@ namespace Rendalor.ExactUncertainty
         public double StopDb
         {
             get => stopDb;
-            set => stopDb = value < -140.0 ? -140.0 : value;
+            set => stopDb = value < Constants.DutMin140 ? Constants.DutMin140 : value;
         }
 
         /// <summary>
@@ -959,7 +959,7 @@ namespace Rendalor.ExactUncertainty
             get => numValues;
             // Values above 25000 are capped at 25000. Any other value is stored as its absolute
             // value, so -5 becomes 5.
-            set => numValues = value > 25000 ? 25000 : Math.Abs(value);
+            set => numValues = value > Constants.MaxNumOfPoints ? Constants.MaxNumOfPoints : Math.Abs(value);
         }
 
         /// <summary>
@@ -972,12 +972,12 @@ namespace Rendalor.ExactUncertainty
             switch (duTType)
             {
                 case DUTType.ReflOnlyType:
-                    numValues = 41;
-                    StartDb = -40.0;
+                    numValues = Constants.ReflectionDefaultNumValues;
+                    StartDb = Constants.ReflectionDefaultStartDb;
                     break;
                 case DUTType.TransOnlyType:
-                    numValues = 91;
-                    StartDb = -80.0;
+                    numValues = Constants.TransmissionDefaultNumValues;
+                    StartDb = Constants.TransmissionDefaultStartDb;
                     break;
                 case DUTType.NoType:
                 case DUTType.UserDefinedType:

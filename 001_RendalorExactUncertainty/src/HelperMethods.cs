@@ -863,7 +863,7 @@ namespace Rendalor.ExactUncertainty {
                 } else {
                     // More than 5000 user points is refused with WrongNumFreq before any plot
                     // window is created.
-                    if (dut.UserPoints > 5000) {
+                    if (dut.UserPoints > Constants.MaxNumFrequencies) {
                         ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.WrongNumFreq);
                         return false;
                     }
