@@ -523,7 +523,7 @@ namespace Rendalor.ExactUncertainty
                         // that comes later does not reread the values.
                         if (dut.Is4PortEnabled)
                         {
-                            if(SParamsList.Count() != 16)
+                            if(SParamsList.Count() != Constants.NumberOfSParams4Port)
                             {
                                 ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.WrongNumberOfSParams);
                                 return;
@@ -540,7 +540,7 @@ namespace Rendalor.ExactUncertainty
                         }
                         else
                         {
-                            if (SParamsList.Count() != 4)
+                            if (SParamsList.Count() != Constants.NumberOfSParams)
                             {
                                 ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.WrongNumberOfSParams);
                                 return;
@@ -599,7 +599,7 @@ namespace Rendalor.ExactUncertainty
         {
             string cvgFactorsString = reader.ReadString();
             List<string> coverageFactorsList = new List<string>(cvgFactorsString.Split(','));
-            if (coverageFactorsList.Count() != 12)
+            if (coverageFactorsList.Count() != Constants.NumCoverageFactors)
             {
                 ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.WrongNumberOfCvgFact);
                 return;
@@ -986,7 +986,7 @@ namespace Rendalor.ExactUncertainty
                                 // becomes FirstConnector and the second SecondConnector. Any named
                                 // node counts toward the two. A node that is not a connector still
                                 // fills its slot, with an empty Connector.
-                                while (textReader.Read() && index <= 2 && textReader.Name.ToLower() != "connectors")
+                                while (textReader.Read() && index <= Constants.MaxNumConnectors && textReader.Name.ToLower() != "connectors")
                                 {
                                     if (textReader.Name != "")
                                     {
