@@ -113,7 +113,7 @@ namespace Rendalor.ExactUncertainty
                     vnaWin.PortPowerTextBox.Text = HelperMethods.ConvertDoubleToString(vna.DefaultPortPower, EnumsHelper.Precision.One);
 
                 // Populate the Average Factor box
-                for (int i = 1; i <= 512; i *= 2)
+                for (int i = 1; i <= Constants.MaxAverageFactor; i *= 2)
                     vnaWin.AvgFactCombo.Items.Add(i);
 
                 // Items hold boxed ints, so NumAvgs must match one exactly. Otherwise IndexOf

@@ -1012,7 +1012,7 @@ namespace Rendalor.ExactUncertainty {
                     // Cells are padded to the column width plus five, then one space is added, so
                     // columns are at least six spaces apart. Example: "ab" in a column of width 4
                     // becomes "ab" followed by 8 spaces.
-                    table += pre.PadRight(columnWidth[i] + 5) + " ";
+                    table += pre.PadRight(columnWidth[i] + Constants.IndentFunctionPadding) + " ";
                 }
                 table += "\n";
             }

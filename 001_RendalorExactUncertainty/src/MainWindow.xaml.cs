@@ -220,11 +220,11 @@ namespace Rendalor.ExactUncertainty
             // reaches WPF's own processing.
             switch (msg)
             {
-                case 0x0231:
+                case Constants.WM_ENTERSIZEMOVE:
                     // Hides the locked plot windows while the main window is dragged or resized.
                     OnMovementEntry(false, null);
                     break;
-                case 0x0232:
+                case Constants.WM_EXITSIZEMOVE:
                     // Shows them again once the drag or resize finishes.
                     OnMovementEntry(true, null);
                     break;

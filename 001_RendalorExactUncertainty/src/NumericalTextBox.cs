@@ -40,7 +40,7 @@ namespace Rendalor.ExactUncertainty
             var textLength = ((TextBox)e.OriginalSource).Text.Length;
             // Length is read before the new text is added, so all input is refused once nine
             // characters are present.
-            if (textLength >= 9)
+            if (textLength >= Constants.MaximumNumOfCharactersAllowed)
             {
                 e.Handled = true;
             }

@@ -350,7 +350,7 @@ namespace Rendalor.ExactUncertainty
                 modelIfbwAvgWin = new ModelIfbwAvg();
                 modelIfbwAvgWin.Owner = this;
                 // Doubling from 1 gives the ten factors 1, 2, 4 … 512.
-                for (var avg = 1; avg <= 512; avg *= 2)
+                for (var avg = 1; avg <= Constants.MaxAverageFactor; avg *= 2)
                 {
                     modelIfbwAvgWin.AvgFactCombo.Items.Add(avg);
                     modelIfbwAvgWin.NrcAvgFactCombo.Items.Add(avg);
