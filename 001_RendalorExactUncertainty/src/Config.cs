@@ -120,7 +120,7 @@ namespace Rendalor.ExactUncertainty
         /// <param name="frequencies">List of frequencies to be used.</param>
         public static void MakeCableFrequencySettings(Cable cable, List<double> frequencies)
         {
-            double temperature;
+            double driftFactor;
             Dielectric dielectric = null;
 
             // An empty list is rejected here; the First() and Last() calls below would otherwise
@@ -190,7 +190,7 @@ namespace Rendalor.ExactUncertainty
                 return;
             }
 
-            temperature = 0;
+            driftFactor = 0;
             // Both lists are cleared and refilled together, so each Settings entry (a frequency)
             // stays paired with the Values entry at the same position, one pair per input
             // frequency.
@@ -204,13 +204,13 @@ namespace Rendalor.ExactUncertainty
                 // Drift scales with length, temperature and frequency divided by 1e9. Example: 2 m
                 // at 25 degrees and a frequency of 1e10 give 2 * 25 * 10 = 500, so the stored
                 // magnitude value is 500 times the dielectric's MagnitudeDrift.
-                temperature = cableModel.Length * cableModel.Temperature * freq / Constants.OneGHz;
+                driftFactor = cableModel.Length * cableModel.Temperature * freq / Constants.OneGHz;
 
                 cableModel.MagnitudeDrift.Settings.Add(freq);
-                cableModel.MagnitudeDrift.Values.Add(dielectric.MagnitudeDrift * temperature);
+                cableModel.MagnitudeDrift.Values.Add(dielectric.MagnitudeDrift * driftFactor);
 
                 cableModel.PhaseDrift.Settings.Add(freq);
-                cableModel.PhaseDrift.Values.Add(dielectric.PhaseDrift * temperature);
+                cableModel.PhaseDrift.Values.Add(dielectric.PhaseDrift * driftFactor);
             }
         }
     }

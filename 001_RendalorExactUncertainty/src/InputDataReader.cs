@@ -1012,42 +1012,42 @@ namespace Rendalor.ExactUncertainty
                                 {
                                     if (textReader.Name.ToLower() == "cable")
                                     {
-                                        // index1 holds this cable's number. The drift blocks below
+                                        // cableNum holds this cable's number. The drift blocks below
                                         // are read only after a number of 1 or 2 has been seen in
                                         // the same cable, so number must come before them;
                                         // otherwise their content is passed over.
-                                        string index1 = "";
+                                        string cableNum = "";
                                         textReader.Read();
                                         while (textReader.Read() && textReader.Name.ToLower() != "cable")
                                         {
                                             switch (textReader.Name.ToLower())
                                             {
                                                 case "number":
-                                                    index1 = textReader.ReadString();
-                                                    if (string.IsNullOrEmpty(index1))
+                                                    cableNum = textReader.ReadString();
+                                                    if (string.IsNullOrEmpty(cableNum))
                                                     {
                                                         ErrorHandler.HandleErrorString(EnumsHelper.ExceptionMessages.IncorrectInput);
                                                         return;
                                                     }
                                                     break;
                                                 case "magnitudedrift":
-                                                    if (index1 == "1")
+                                                    if (cableNum == "1")
                                                     {
                                                         // Model-file drift tables are per frequency, with
                                                         // the frequencies scaled to Hz.
                                                         AddInterpolationModelSettingsValuesInfo(model.FirstCable.MagnitudeDrift, textReader, "magnitudedrift", true);
                                                     }
-                                                    else if (index1 == "2")
+                                                    else if (cableNum == "2")
                                                     {
                                                         AddInterpolationModelSettingsValuesInfo(model.SecondCable.MagnitudeDrift, textReader, "magnitudedrift", true);
                                                     }
                                                     break;
                                                 case "phasedrift":
-                                                    if (index1 == "1")
+                                                    if (cableNum == "1")
                                                     {
                                                         AddInterpolationModelSettingsValuesInfo(model.FirstCable.PhaseDrift, textReader, "phasedrift", true);
                                                     }
-                                                    else if (index1 == "2")
+                                                    else if (cableNum == "2")
                                                     {
                                                         AddInterpolationModelSettingsValuesInfo(model.SecondCable.PhaseDrift, textReader, "phasedrift", true);
                                                     }

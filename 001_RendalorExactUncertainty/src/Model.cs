@@ -538,10 +538,10 @@ namespace Rendalor.ExactUncertainty
                     double watts2 = SParams.ConvertDBmToWatts(S21);
 
                     //Seventh, Convert the Device under Test to Linear Domain
-                    foreach(EnumsHelper.SParams sRcParamsEnums in Constants.SParamsList)
+                    foreach(EnumsHelper.SParams sParam in Constants.SParamsList)
                     {
-                        double linearValue = SParams.ConvertDBToLinear(sParamsB.GetSParamsValue(sRcParamsEnums));
-                        sParamsB.SetSParamsValue(sRcParamsEnums, linearValue);
+                        double linearValue = SParams.ConvertDBToLinear(sParamsB.GetSParamsValue(sParam));
+                        sParamsB.SetSParamsValue(sParam, linearValue);
                     }
                     // Must be read before sParamsB is reused for the first connector.
                     double dutReflMag = sParamsB.GetSParamsValue(EnumsHelper.SParams.S11);
