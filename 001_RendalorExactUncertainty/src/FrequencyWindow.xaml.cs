@@ -67,14 +67,14 @@ namespace Rendalor.ExactUncertainty
         // When "Ok" Button is clicked, populate the frequency list property in static Config member
         private void OnClickAcceptButton(object sender, RoutedEventArgs e)
         {
-            Config tmp = MainWindow.GetConfig();
+            Config config = MainWindow.GetConfig();
 
             // The Config returned here is edited in place. Cancel never reaches this point, so
             // closing without OK leaves the stored frequencies as they were.
-            tmp.Frequencies.Clear();
+            config.Frequencies.Clear();
             // The old list is cleared and then replaced by a new list built from the list box
             // text.
-            tmp.Frequencies = HelperMethods.GetFrequenciesFromListBox(FreqListBox.Items);
+            config.Frequencies = HelperMethods.GetFrequenciesFromListBox(FreqListBox.Items);
 
             Close();
         }

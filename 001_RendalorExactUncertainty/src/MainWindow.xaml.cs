@@ -59,7 +59,7 @@ namespace Rendalor.ExactUncertainty
         /// <summary>
         /// Stores the normalized height of the menu tab bar and Windows title bar
         /// </summary>
-        public static double MenuAndTileBarsHeight;
+        public static double MenuAndTitleBarsHeight;
         /// <summary>
         /// Stores the scaling factor of the Windows display
         /// </summary>
@@ -298,10 +298,10 @@ namespace Rendalor.ExactUncertainty
 
             int collectionIndex = 0;
             // Leaves a 5-unit margin on every side and skips the menu and title bars.
-            Point windowPos = new Point(pos.X + 5.0, pos.Y + 5.0 + MainWindow.MenuAndTileBarsHeight);
+            Point windowPos = new Point(pos.X + 5.0, pos.Y + 5.0 + MainWindow.MenuAndTitleBarsHeight);
             // Example: pos (100,50), size (1024,768) and a bar height of 40 give an origin of
             // (105,95) and an area of 1014x718. Each grid tile is then 507x359.
-            Point windowSize = new Point(size.X - 10.0, size.Y - 10.0 - MainWindow.MenuAndTileBarsHeight);
+            Point windowSize = new Point(size.X - 10.0, size.Y - 10.0 - MainWindow.MenuAndTitleBarsHeight);
 
             if (windowSize.X <= 0.0 || windowSize.Y <= 0.0)
             {
@@ -330,7 +330,7 @@ namespace Rendalor.ExactUncertainty
             double menuItemMargin = 7;
             // Measured once after layout, when menuBar.ActualHeight has its real value. The extra
             // 7 accounts for menu margins.
-            MenuAndTileBarsHeight = menuBar.ActualHeight + SystemParameters.CaptionHeight + menuItemMargin;
+            MenuAndTitleBarsHeight = menuBar.ActualHeight + SystemParameters.CaptionHeight + menuItemMargin;
             // The configuration window opens on startup and is owned by this window.
             ConfigurationWindowInstance = new ConfigurationWindow();
             ConfigurationWindowInstance.Owner = this;
@@ -397,7 +397,7 @@ namespace Rendalor.ExactUncertainty
             return fileDialog.FileName;
         }
 
-        private string GetFilePathForOpenileDialog(EnumsHelper.FileType fileType)
+        private string GetFilePathForOpenFileDialog(EnumsHelper.FileType fileType)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             fileDialog.Filter = HelperMethods.GetFilterFileDialog(fileType);
@@ -436,7 +436,7 @@ namespace Rendalor.ExactUncertainty
 
         private void OnClickRecallConfigMenuItem(object sender, RoutedEventArgs e)
         {
-            string configFilePath = this.GetFilePathForOpenileDialog(EnumsHelper.FileType.Configuration);
+            string configFilePath = this.GetFilePathForOpenFileDialog(EnumsHelper.FileType.Configuration);
 
             if (configFilePath.Contains(".cfg"))
             {
@@ -465,18 +465,18 @@ namespace Rendalor.ExactUncertainty
 
         private void OnClickSaveModelMenuItem(object sender, RoutedEventArgs e)
         {
-            string configFilePath = this.GetFilePathForSaveFileDialog(EnumsHelper.FileType.Model);
-            if (string.IsNullOrEmpty(configFilePath))
+            string modelFilePath = this.GetFilePathForSaveFileDialog(EnumsHelper.FileType.Model);
+            if (string.IsNullOrEmpty(modelFilePath))
             {
                 return;
             }
 
-            HelperMethods.WriteModelFile(configFilePath);
+            HelperMethods.WriteModelFile(modelFilePath);
         }
 
         private void OnClickRecallModelMenuItem(object sender, RoutedEventArgs e)
         {
-            string modelFilePath = this.GetFilePathForOpenileDialog(EnumsHelper.FileType.Model);
+            string modelFilePath = this.GetFilePathForOpenFileDialog(EnumsHelper.FileType.Model);
 
             if (modelFilePath.Contains(".mdl"))
             {
@@ -506,9 +506,9 @@ namespace Rendalor.ExactUncertainty
             int height = (int) plotView.ActualHeight;
 
             PngExporter pngExporter = new PngExporter { Width = width, Height = height };
-            using (var File = System.IO.File.Create(filePath))
+            using (var fileStream = System.IO.File.Create(filePath))
             {
-                pngExporter.Export(plotModel, File);
+                pngExporter.Export(plotModel, fileStream);
             }
         }
 

@@ -31,15 +31,15 @@ namespace Rendalor.ExactUncertainty
         private void OnClickAcceptButton(object sender, RoutedEventArgs e)
         {
             // frequencies
-            Model tmp = MainWindow.GetModel();
+            Model model = MainWindow.GetModel();
             // Frequencies and port power go straight into the shared Model only on OK. Cancel
             // leaves both untouched.
-            tmp.Frequencies.Clear();
+            model.Frequencies.Clear();
             // Port power is read next from the dBm text box and narrowed to float.
-            tmp.Frequencies = HelperMethods.GetFrequenciesFromListBox(freqListBox.Items);
+            model.Frequencies = HelperMethods.GetFrequenciesFromListBox(freqListBox.Items);
 
             // port power
-            tmp.PortPower = (float)HelperMethods.ConvertStringToDouble(NewPowerTextBox.Text.ToString());
+            model.PortPower = (float)HelperMethods.ConvertStringToDouble(NewPowerTextBox.Text.ToString());
 
             Close();
         }

@@ -214,8 +214,8 @@ namespace Rendalor.ExactUncertainty
                     // becomes 2.5.
                     currentSetting /= Constants.OneGHz;
                 }
-                var currentValueIndex = HelperMethods.FormatCurrentValuesDisplay(currentSetting, valuesList.ElementAt(i), measurementUnit, unitOfMeasurementLeft);
-                items.Add(currentValueIndex);
+                var currentValueItem = HelperMethods.FormatCurrentValuesDisplay(currentSetting, valuesList.ElementAt(i), measurementUnit, unitOfMeasurementLeft);
+                items.Add(currentValueItem);
             }
             // The sort runs once after all rows are added, so the list shows rows by setting
             // value, not in input order.
