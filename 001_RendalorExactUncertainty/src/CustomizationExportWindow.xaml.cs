@@ -125,10 +125,10 @@ namespace Rendalor.ExactUncertainty
             dlg.ShowDialog();
 
             // Retrieve the file information
-            var fileFolder = dlg.FileName;
+            var filePath = dlg.FileName;
             // An empty name means the dialog was dismissed; the window stays open so the user can
             // try again.
-            if (string.IsNullOrEmpty(fileFolder))
+            if (string.IsNullOrEmpty(filePath))
             {
                 return;
             }
@@ -140,7 +140,7 @@ namespace Rendalor.ExactUncertainty
                     // When no plot is drawn, nothing is written, and the user is told so.
                     if (parentPlotWindow != null && parentPlotWindow.IsPlotDrawn)
                     {
-                        MainWindow.SavePlot(parentPlotWindow.MainPlotView, fileFolder);
+                        MainWindow.SavePlot(parentPlotWindow.MainPlotView, filePath);
                     }
                     else
                     {
@@ -155,7 +155,7 @@ namespace Rendalor.ExactUncertainty
                         var index = this.freqListBox.Items.IndexOf(item);
                         selectedFreqIndex.Add(index);
                     }
-                    var dataWriter = new InputDataWriter(fileFolder, EnumsHelper.FileType.Export);
+                    var dataWriter = new InputDataWriter(filePath, EnumsHelper.FileType.Export);
                     dataWriter.ExportPlotUncertaintyPerFrequency(this.parentUncertainty, selectedFreqIndex);
                     break;
             }
